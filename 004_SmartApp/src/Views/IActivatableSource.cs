@@ -1,0 +1,10 @@
+namespace SmartApp.Views
+{
+    /// <summary>
+    /// Supplies the Activatable.
+    /// </summary>
+    internal interface IActivatableSource
+    {
+        Activatable Activatable { get; }
+    }
+}
