@@ -68,7 +68,7 @@ namespace IO.Telrivo.Poiclib
 		{
 			if (!global::Android.Runtime.JNIEnv.IsInstanceOf (handle, java_class_ref))
 				throw new global::System.InvalidCastException (
-				        $"Unable to convert instance of type '{global::Android.Runtime.JNIEnv.GetClassNameFromInstance (handle)}' to type 'io.telrivo.poiclib.TelrivoButtonListener'.");
+				        $"Unable to convert instance of type '{(global::Android.Runtime.JNIEnv.GetClassNameFromInstance (handle))}' to type 'io.telrivo.poiclib.TelrivoButtonListener'.");
 			return handle;
 		}
 

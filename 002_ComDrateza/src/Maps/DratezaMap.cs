@@ -555,7 +555,7 @@ namespace Com.Drateza.Maps {
 				// stored. The array length must equal the number of Java parameters in the
 				// descriptor.
 				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
-				__args [0] = new JniArgumentValue (p0);
+				__args [0] = new JniArgumentValue ((p0 == null) ? IntPtr.Zero : ((global::Java.Lang.Object) p0).Handle);
 				_members.InstanceMethods.InvokeVirtualVoidMethod (__id, this, __args);
 			} finally {
 				// Keeps the listener's managed peer alive until the Java call has returned. The
@@ -615,7 +615,7 @@ namespace Com.Drateza.Maps {
 			const string __id = "downloadMapData.(Lcom/drateza/maps/SuccessListener;)V";
 			try {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
-				__args [0] = new JniArgumentValue (p0);
+				__args [0] = new JniArgumentValue ((p0 == null) ? IntPtr.Zero : ((global::Java.Lang.Object) p0).Handle);
 				_members.InstanceMethods.InvokeVirtualVoidMethod (__id, this, __args);
 			} finally {
 				GC.KeepAlive (p0);
@@ -646,7 +646,7 @@ namespace Com.Drateza.Maps {
 			const string __id = "downloadNavigationNodes.(Lcom/drateza/maps/SuccessListener;)V";
 			try {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
-				__args [0] = new JniArgumentValue (p0);
+				__args [0] = new JniArgumentValue ((p0 == null) ? IntPtr.Zero : ((global::Java.Lang.Object) p0).Handle);
 				_members.InstanceMethods.InvokeVirtualVoidMethod (__id, this, __args);
 			} finally {
 				GC.KeepAlive (p0);
@@ -677,7 +677,7 @@ namespace Com.Drateza.Maps {
 			const string __id = "downloadTileManifest.(Lcom/drateza/maps/SuccessListener;)V";
 			try {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
-				__args [0] = new JniArgumentValue (p0);
+				__args [0] = new JniArgumentValue ((p0 == null) ? IntPtr.Zero : ((global::Java.Lang.Object) p0).Handle);
 				_members.InstanceMethods.InvokeVirtualVoidMethod (__id, this, __args);
 			} finally {
 				GC.KeepAlive (p0);
