@@ -12,7 +12,6 @@ using Microsoft.AppCenter;
 using Microsoft.AppCenter.Analytics;
 using Microsoft.AppCenter.Crashes;
 using SmartApp.Common;
-using SmartApp.Common.Log;
 using SmartApp.Model.Interfaces;
 
 namespace SmartApp
@@ -44,13 +43,13 @@ namespace SmartApp
                         (MainPage as IDisposable)?.Dispose();
                         switch (state)
                         {
-                            case UserSession.ESessionState.LoggedOut:
+                            case UserSession.ESessionState.SignedOut:
                                 SetMainPage(DI.Get<LoginPage>());
                                 break;
                             case UserSession.ESessionState.Suspended:
                                 SetMainPage(DI.Get<SuspendedPage>());
                                 break;
-                            case UserSession.ESessionState.LoggedIn:
+                            case UserSession.ESessionState.SignedIn:
                             // Any unrecognised state is treated as logged in.
                             default:
                                 // Order matters! -> first, set the page

@@ -4,6 +4,7 @@ using System.Reactive;
 using System.Reactive.Linq;
 using System.Reactive.Subjects;
 using Xamarin.Essentials;
+using Location = Xamarin.Essentials.Location;
 using SmartApp.Common;
 using SmartApp.Model;
 using SmartApp.State;

@@ -13,6 +13,8 @@ using System.IO;
 using System.Net;
 using System.Net.Http;
 using System.Net.Http.Headers;
+using System.Reactive;
+using System.Reactive.Linq;
 using System.Runtime.Serialization;
 using System.Text;
 using System.Threading;
@@ -51,7 +53,7 @@ namespace SmartApp.Common {
                     case Environment.Development:
                         return "https://myapidev.example";
                     case Environment.Local:
-                        return "http://192.168.2.6:22000";
+                        return _settings.LocalServerUrl;
                     default:
                         throw new NotSupportedException();
                 }
@@ -195,6 +197,21 @@ namespace SmartApp.Common {
         /// <param name="alarmResponse"></param>
         /// <returns></returns>
         public async Task<Model.JSON.IncomingAlarm> UpdateAlarmResponse(ResponderAlarmResponse alarmResponse) => (await DoRequest(HttpMethod.Put, "/api/alarms/syncresponderalarm", alarmResponse, timeoutParam: TimeSpan.FromSeconds(10))).ToObject<Model.JSON.IncomingAlarm>();
+
+        /// <summary>
+        /// Escalates an incoming alarm as its responder: the responder's answer is sent again with the escalation time.
+        /// </summary>
+        public IObservable<Unit> SosEscalateAlarm(IncomingAlarm alarm)
+        {
+            var now = DI.Get<Clock>().UtcNow;
+            return Observable.FromAsync(() => UpdateAlarmResponse(new ResponderAlarmResponse
+            {
+                Id = (int)alarm.Id,
+                Response = alarm.Response ?? IncomingAlarm.AlarmResponse.Accepted,
+                ClientResponseRegisteredOn = alarm.ClientResponseRegisteredOn ?? now,
+                ClientAlarmEscalatedOn = now
+            })).Select(_ => Unit.Default);
+        }
 
 
         public async Task AckServerMessage(PushNotificationAck ack) {

@@ -2,7 +2,6 @@ using System;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Net;
-using SmartApp.Serialization;
 using SmartApp.Resources;
 using Newtonsoft.Json;
 
@@ -31,6 +30,16 @@ namespace SmartApp.Common
         /// kept.
         /// </summary>
         public ApiNetworkException(Exception cause = null) : base(Strings.no_server_connection, cause)
+        {
+        }
+    }
+
+    /// <summary>
+    /// The server no longer has the alarm (HTTP 412), so it cannot be answered.
+    /// </summary>
+    public class AlreadyClosedAlarmException : ApiException
+    {
+        public AlreadyClosedAlarmException(Exception cause = null) : base(Strings.AlarmAlreadyClosed, cause)
         {
         }
     }

@@ -1,5 +1,5 @@
 using ReactiveUI;
-using SmartApp.Logic.AlarmRecording;
+using static SmartApp.Logic.AlarmRecording;
 using SmartApp.Model;
 using SmartApp.Resources;
 using SmartApp.State;

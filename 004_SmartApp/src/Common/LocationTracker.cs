@@ -184,7 +184,7 @@ namespace SmartApp.Common
         /// 30 and 8 with requestedAccuracy 10 stop at 8. If nothing arrives, it falls back to the
         /// last known position.
         /// </summary>
-        public async Task<Location?> GetSingleLocation(TimeSpan timeout, double requestedAccuracy)
+        public async Task<Location?> GetSingleLocation(TimeSpan timeout, double requestedAccuracy = 10)
         {
             // Both checks run first so that isLocationPermissionGranted reflects the current
             // state.

@@ -159,7 +159,7 @@ namespace SmartApp.Common
         {       
             // Tablets are always treated as having no Bluetooth, and no request is made.
             // CheckBluetoothEnabled follows the same rule.
-            if(DeviceInfo.DeviceType == DeviceType.Tablet)
+            if(DeviceInfo.Idiom == DeviceIdiom.Tablet)
             {
                 return await Task.FromResult(false);
             }
@@ -300,7 +300,7 @@ namespace SmartApp.Common
 
 		public bool CheckBluetoothEnabled()
         {      
-            if (DeviceInfo.DeviceType == DeviceType.Tablet)
+            if (DeviceInfo.Idiom == DeviceIdiom.Tablet)
             {
                 return false;
             }

@@ -3,7 +3,7 @@ using Xamarin.Essentials;
 using SmartApp.Logic;
 using SmartApp.Model;
 using SmartApp.Model.Enum;
-using SmartApp.State.UserSession;
+using static SmartApp.State.UserSession;
 using SmartApp.Logic.FallReporter.Settings;
 
 namespace SmartApp.Common
@@ -110,6 +110,15 @@ namespace SmartApp.Common
             // it.
             get => (API.Environment)Enum.Parse(typeof(API.Environment), Preferences.Get("api_environment", API.Environment.Production.ToString().ToLower()), true);
             set => Preferences.Set("api_environment", value.ToString().ToLower());
+        }
+
+        /// <summary>
+        /// The server of the Local environment; the start points it at this machine.
+        /// </summary>
+        public string LocalServerUrl
+        {
+            get => Preferences.Get("local_server_url", "http://192.168.2.6:22000");
+            set => Preferences.Set("local_server_url", value);
         }
 
         public string DeviceToken
@@ -327,13 +336,13 @@ namespace SmartApp.Common
             // Enums below are stored as their int value. Casting an unknown stored int does not
             // throw; it yields an undefined enum value that callers receive as-is. Changing member
             // numbers changes the meaning of values already stored.
-            get => (ShareLocationSetting)Preferences.Get("share_location_setting", (int)ShareLocationSetting.ManualWithTimeout);
+            get => (ShareLocationSetting)Preferences.Get("share_location_setting", (int)ShareLocationSetting.WhenAlerting);
             set => Preferences.Set("share_location_setting", (int)value);
         }
 
         public ELinkGuardFrequency LinkGuardFrequency
         {
-            get => (ELinkGuardFrequency)Preferences.Get("link_guard_frequency", (int)ELinkGuardFrequency.AtEachDoubleTap);
+            get => (ELinkGuardFrequency)Preferences.Get("link_guard_frequency", (int)ELinkGuardFrequency.EnergySaver);
             set => Preferences.Set("link_guard_frequency", (int)value);
         }
 
@@ -345,7 +354,7 @@ namespace SmartApp.Common
 
         public EFallDetectionValue FallDetectionValue
         {
-            get => (EFallDetectionValue)Preferences.Get("fall_detection_value", (int)EFallDetectionValue.NotVertical);
+            get => (EFallDetectionValue)Preferences.Get("fall_detection_value", (int)EFallDetectionValue.SportsMode);
             set => Preferences.Set("fall_detection_value", (int)value);
         }
 
@@ -420,7 +429,7 @@ namespace SmartApp.Common
 
         public ENoMovementDetectionTime NoMovementDetectionTime
         {
-            get => (ENoMovementDetectionTime)Preferences.Get("no_movement_detection_time", (int)ENoMovementDetectionTime.SecondsAfterInactivity);
+            get => (ENoMovementDetectionTime)Preferences.Get("no_movement_detection_time", (int)ENoMovementDetectionTime.Sixty);
             set => Preferences.Set("no_movement_detection_time", (int)value);
         }
 
@@ -432,13 +441,13 @@ namespace SmartApp.Common
 
         public ENoMovementNotVerticalActive NoMovementNotVerticalActive
         {
-            get => (ENoMovementNotVerticalActive)Preferences.Get("no_movement_not_vertical_active", (int)ENoMovementNotVerticalActive.NotVertical);
+            get => (ENoMovementNotVerticalActive)Preferences.Get("no_movement_not_vertical_active", (int)ENoMovementNotVerticalActive.Enabled);
             set => Preferences.Set("no_movement_not_vertical_active", (int)value);
         }
 
         public ENoMovementPreAlarmTimer NoMovementPreAlarm
         {
-            get => (ENoMovementPreAlarmTimer)Preferences.Get("no_movement_pre_alarm_timer", (int)ENoMovementPreAlarmTimer.Seconds45);
+            get => (ENoMovementPreAlarmTimer)Preferences.Get("no_movement_pre_alarm_timer", (int)ENoMovementPreAlarmTimer.Fifteen);
             set => Preferences.Set("no_movement_pre_alarm_timer", (int)value);
         }
 
@@ -478,7 +487,7 @@ namespace SmartApp.Common
 
         public EPreAlarmValue PreAlarmValue
         {
-            get => (EPreAlarmValue)Preferences.Get("pre_alarm_value", (int)EPreAlarmValue.Seconds45);
+            get => (EPreAlarmValue)Preferences.Get("pre_alarm_value", (int)EPreAlarmValue.Zero);
             set => Preferences.Set("pre_alarm_value", (int)value);
         }
 
@@ -502,7 +511,7 @@ namespace SmartApp.Common
 
         public Alarm.AlarmType ButtonAlarmType
         {
-            get => (Alarm.AlarmType)Preferences.Get("button_alarm_type", (int)Alarm.AlarmType.GENERAL_ALARM_CHANNEL);
+            get => (Alarm.AlarmType)Preferences.Get("button_alarm_type", (int)Alarm.AlarmType.Emergency);
             set => Preferences.Set("button_alarm_type", (int)value);
         }
 
@@ -597,9 +606,9 @@ namespace SmartApp.Common
 
         public ESessionState UserSessionSate
         {
-            // With no stored value the session reads as TokenExpired, so a fresh install starts in
+            // With no stored value the session reads as SignedOut, so a fresh install starts in
             // that state.
-            get => (ESessionState)Preferences.Get("session_state", (int)ESessionState.TokenExpired);
+            get => (ESessionState)Preferences.Get("session_state", (int)ESessionState.SignedOut);
             set => Preferences.Set("session_state", (int)value);
         }
 
@@ -619,7 +628,7 @@ namespace SmartApp.Common
         public EContentPage StartUpPage
         {
             // Defaults to the Home page.
-            get => (EContentPage)Preferences.Get("startup_page", (int)EContentPage.Home);
+            get => (EContentPage)Preferences.Get("startup_page", (int)EContentPage.ResponderPage);
             set => Preferences.Set("startup_page", (int)value);
         }
 

@@ -4,7 +4,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Threading.Tasks.Dataflow;
 using SmartApp.Common;
-using SmartApp.Model.Alarm;
+using static SmartApp.Model.Alarm;
 using SmartApp.State;
 using SmartApp.Utility;
 using Xamarin.Essentials;

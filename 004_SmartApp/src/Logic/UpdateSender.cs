@@ -16,7 +16,7 @@ using Newtonsoft.Json.Linq;
 using Microsoft.AppCenter.Crashes;
 using System.Collections.Generic;
 using static SmartApp.Common.FenveRaConsts;
-using SmartApp.Model.Data;
+using Location = SmartApp.Model.Location;
 using System.Linq;
 using ReactiveUI;
 
@@ -188,7 +188,7 @@ namespace SmartApp.Logic
                                    // tracking.
                                    if (!signedIn)
                                    {
-                                       backgroundAppRefresh.StopPeriodicBackgroundWork();
+                                       backgroundAppRefresh.StopPeriodicBackgroundWork(null);
                                         return Observable.Never<Location>();
                                    }
                                     

@@ -1,5 +1,4 @@
 using SmartApp.Common;
-using SmartApp.Logging;
 using SmartApp.State;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;

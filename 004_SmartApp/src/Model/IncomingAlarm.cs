@@ -2,15 +2,13 @@ using DynamicData;
 using DynamicData.Binding;
 using ReactiveUI;
 using SmartApp.Common;
-using SmartApp.Logging;
 using SmartApp.Model.Enum;
 using SmartApp.State;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Serialization;
-using SmartApp.Managers;
-using SmartApp.State.AlarmInformation;
+using System.Threading.Tasks;
 
 namespace SmartApp.Model
 {
@@ -158,6 +156,12 @@ namespace SmartApp.Model
         }
 
         public long Key => Id;
+
+        /// <summary>
+        /// Called when the alarm's page closes: fetches the alarm's last state from the server, which also drops
+        /// it locally when the server no longer has it.
+        /// </summary>
+        public Task DismissAlarmServers(IncomingAlarm alarm) => DI.Get<IncomingAlarms>().SaveIncomingAlarmById(alarm.Id);
 
         /// <summary>
         /// Applies a full server update; Id is assigned late, so observers of earlier property

@@ -1,7 +1,6 @@
 using System;
 using System.Reactive.Linq;
 using ReactiveUI;
-using SmartApp.Model.JSON;
 
 
 namespace SmartApp.Model
@@ -73,6 +72,11 @@ namespace SmartApp.Model
         }
 
         public int Key => Id;
+
+        public string DisplayName => Name;
+
+        /// <summary>Absent (shown as inactive) users are off duty.</summary>
+        public bool IsOnDuty => Status != UserStatus.Absent;
 
         public JSON.User ToJson()
         {

@@ -11,8 +11,8 @@ namespace SmartApp.State
     /// Keyed cache of model items built from JSON records; items are updated in place when their
     /// key already exists.
     /// </summary>
-    public abstract class AbstractCollectionState<T, TJson, TKey> where T : IJsonConvertable<TJson>, IKey<TKey>, new()
-                                                            where TJson : IKey<TKey>
+    public abstract class AbstractCollectionState<T, TJson, TKey> where T : IJsonConvertable<TJson>, Model.IKey<TKey>, new()
+                                                            where TJson : Model.IKey<TKey>
     {
         protected SourceCache<T, TKey> Source { get; }
         public IObservable<IChangeSet<T, TKey>> Items

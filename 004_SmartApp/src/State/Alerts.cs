@@ -13,12 +13,9 @@ using Plugin.BLE;
 using Plugin.BLE.Abstractions;
 using Plugin.BLE.Abstractions.Contracts;
 using SmartApp.Common;
-using SmartApp.Common.Platform;
-using SmartApp.Model.Alarm;
+using static SmartApp.Model.Alarm;
 using SmartApp.Model.Alert;
-using SmartApp.Model.Domain;
 using SmartApp.Model.Interfaces;
-using SmartApp.ViewModels;
 using Xamarin.Essentials;
 using static SmartApp.Common.Messages;
 
@@ -125,6 +122,19 @@ namespace SmartApp.State
             }
         }
 
+        /// <summary>
+        /// Puts an information text in the inbox; with notify it is also shown as a notification.
+        /// </summary>
+        public void DisplayInfoAlert(string text, bool notify)
+        {
+            var alert = new TextAlert { Id = Alert.GenerateRandomId(), Text = text };
+            AddAlert(alert);
+            if (notify)
+            {
+                notificationService.ShowNotification(alert.Id.Value, alert.Subject, alert.Message);
+            }
+        }
+
         public void AddAlerts(IEnumerable<Alert> alerts)
         {
             Source.Edit(updater =>
@@ -211,7 +221,7 @@ namespace SmartApp.State
                 {
                     // Only triggered alarms from someone other than the signed-in user open the
                     // lock screen.
-                    if (alert is IncomingAlarmAlert incomingAlarm && incomingAlarm.State == AlarmState.Triggered && incomingAlarm.SubjectId != _userSession.Value.UserId)
+                    if (alert is IncomingAlarmAlert incomingAlarm && incomingAlarm.State == AlarmState.Active && incomingAlarm.SubjectId != _userSession.Value.UserId)
                     {
                         // lockScreen is an optional constructor argument, so this call needs a
                         // lock screen to have been supplied.

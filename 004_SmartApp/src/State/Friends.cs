@@ -1,7 +1,6 @@
 using DynamicData;
 using Newtonsoft.Json;
 using SmartApp.Common;
-using SmartApp.Model.JSON;
 using System;
 using System.Collections.Generic;
 using System.Linq;

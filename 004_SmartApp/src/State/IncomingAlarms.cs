@@ -10,6 +10,7 @@ using SmartApp.Utility;
 using System.Reactive.Disposables;
 using System.Reactive.Linq;
 using System.Threading.Tasks;
+using System.Reactive.Subjects;
 using JsonIncomingAlarm = SmartApp.Model.JSON.IncomingAlarm;
 
 namespace SmartApp.State

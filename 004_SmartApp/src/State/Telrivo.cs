@@ -88,6 +88,15 @@ namespace SmartApp.State
 			void Disconnect();
 		}
 
+		/// <summary>The first- and second-generation button SDKs, each implemented by the platform head.</summary>
+		public interface ILocalTelrivo : ILocalTelrivoBase
+		{
+		}
+
+		public interface ILocalTelrivo2 : ILocalTelrivoBase
+		{
+		}
+
 		/// <summary>
 		/// Starts as NotConnected so subscribers always receive a current value on subscribe.
 		/// </summary>

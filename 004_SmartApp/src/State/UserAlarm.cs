@@ -5,11 +5,10 @@ using Newtonsoft.Json;
 using ReactiveUI;
 using SmartApp.Common;
 using SmartApp.Model;
-using SmartApp.Model.Alarm;
+using static SmartApp.Model.Alarm;
 using SmartApp.Model.Alert;
 using SmartApp.Model.Enum;
 using SmartApp.Model.Interfaces;
-using SmartApp.Model.JSON;
 using System;
 using System.Linq;
 using System.Net;
@@ -801,6 +800,40 @@ namespace SmartApp.State
         /// Publishes first, then persists. A null alarm clears the stored JSON. The id is stored as
         /// -1 when there is no alarm or the server has not assigned one yet.
         /// </summary>
+        public IObservable<Unit> AcceptAlarm(long alarmId) => SendAlarmResponse(alarmId, IncomingAlarm.AlarmResponse.Accepted);
+
+        public IObservable<Unit> RejectAlarm(long alarmId) => SendAlarmResponse(alarmId, IncomingAlarm.AlarmResponse.Rejected);
+
+        /// <summary>
+        /// Sends this user's answer to someone else's alarm. Without a connection the answer is buffered and already
+        /// shown on the local alarm; an alarm the server no longer has (412) gives AlreadyClosedAlarmException.
+        /// </summary>
+        private IObservable<Unit> SendAlarmResponse(long alarmId, IncomingAlarm.AlarmResponse response) => Observable.FromAsync(async () =>
+        {
+            var alarms = DI.Get<IncomingAlarms>();
+            var alarmResponse = new ResponderAlarmResponse { Id = (int)alarmId, Response = response, ClientResponseRegisteredOn = _clock.UtcNow };
+            try
+            {
+                // Local alerts are cancelled first, so the alarm sound stops even if the request fails.
+                alerts.Cancel();
+                alarms.ExtraUpdateForFullAlarm(await _api.UpdateAlarmResponse(alarmResponse));
+            }
+            catch (ApiResponseException e) when (e.StatusCode == HttpStatusCode.PreconditionFailed)
+            {
+                throw new AlreadyClosedAlarmException(e);
+            }
+            catch (ApiNetworkException)
+            {
+                messageBuffer.Value.AddAlarmResponseToMessageBuffer(alarmResponse);
+                var alarm = alarms.Find(alarmId);
+                if (alarm != null)
+                {
+                    alarm.Response = response;
+                    alarm.ClientResponseRegisteredOn = alarmResponse.ClientResponseRegisteredOn;
+                }
+            }
+        });
+
         public void Save(OutgoingAlarm alarm)
         {
             currentAlarm.OnNext(alarm);

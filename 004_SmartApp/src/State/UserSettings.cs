@@ -6,9 +6,9 @@ using Newtonsoft.Json.Linq;
 using SmartApp.Common;
 using SmartApp.Logic;
 using SmartApp.Model;
-using SmartApp.Model.Alarm;
+using static SmartApp.Model.Alarm;
+using ServersideUserSettings = SmartApp.Model.JSON.ServersideUserSettings;
 using SmartApp.Model.Enum;
-using SmartApp.Model.JSON;
 using SmartApp.Resources;
 using SmartApp.Utility;
 using Xamarin.Forms;
@@ -278,7 +278,7 @@ namespace SmartApp.State
 
             if(serversideUserSettings.StartupPage != null)
             {
-                _settings.StartUpPage = (int)serversideUserSettings.StartupPage;
+                _settings.StartUpPage = serversideUserSettings.StartupPage.Value;
             }
 
             if(serversideUserSettings.SmsSettings != null)

@@ -4,9 +4,9 @@ using Microsoft.AppCenter.Analytics;
 using Newtonsoft.Json.Linq;
 using SmartApp.Common;
 using static SmartApp.Common.Messages;
-using SmartApp.Model.ConnectionOptions;
 using SmartApp.Model.Enum;
-using SmartApp.Model.JSON;
+using IncomingAlarm = SmartApp.Model.IncomingAlarm;
+using VoipMessage = SmartApp.Model.JSON.VoipMessage;
 using SmartApp.Resources;
 using SmartApp.Utility;
 using System;
@@ -194,7 +194,7 @@ namespace SmartApp.State
                             action = VoipAction.StartVoip;
                         }
                         else if (state == VoipState.Active
-                            && activePhoneCallsCount == 0 && info.call != null && info.call.HasEnded
+                            && activePhoneCallsCount == 0 && info.call.HasEnded
                             && info.calls.Any(a => a.OnHold))
                         {
                             action = VoipAction.ResumeVoip;
@@ -294,7 +294,7 @@ namespace SmartApp.State
             }
             catch (ApiNetworkException)
             {
-                UserDialogsEx.LoadingEx.HideLoadingSpinner(UserDialogs.Instance);
+                Utility.UserDialogsEx.LoadingEx.HideLoadingSpinner(UserDialogs.Instance);
                 await UserDialogs.Instance.AlertAsync(Strings.action_failed_no_internet_message, Strings.action_failed_no_internet_title, Strings.oke_button);
             }
             catch (ApiException e)

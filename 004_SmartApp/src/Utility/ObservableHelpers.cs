@@ -16,6 +16,10 @@ namespace SmartApp.Utility {
             return Observable.Return(ChangeSet<T, TKey>.Empty);
         }
 
+        public static IObservable<T> Merge<T>(this IObservable<T> source, params IObservable<T>[] others) {
+            return Observable.Merge(new[] { source }.Concat(others));
+        }
+
         public static IObservable<T> OnSubscribe<T>(this IObservable<T> source, Action action) {
             return Observable.Create<T>(o => {
                 action();

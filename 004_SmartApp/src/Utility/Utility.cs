@@ -37,12 +37,13 @@ namespace SmartApp.Utility {
             }).FailFastOnException();
         }
 
-        public static void ShowApiError(Common.ApiException ex) {
-            
+        public static void ShowApiError(this Common.ApiException ex) {
+            ShowError(ex.Message);
         }
 
+        // A toast, since many callers are background loops that would stack dialogs.
         public static void ShowError(string message) {
-            
+            UserDialogs.Instance.ToastSafe(message);
         }
 
         public static void RunOnMainThread(Action action) {
@@ -77,7 +78,7 @@ namespace SmartApp.Utility {
             }
         }
 
-        public static string DateTimeToString(DateTimeOffset time) {
+        public static string DateTimeToString(this DateTimeOffset time) {
             // Compares the offset's own date, not the local date, with today's local date.
             var today = time.Date;
             if (today.Equals(System.DateTime.Now.Date)) {

@@ -7,7 +7,6 @@ using SmartApp.Resources;
 using SmartApp.State;
 using SmartApp.Utility;
 using SmartApp.Utility.UserDialogsEx;
-using SmartApp.ViewModels;
 using System;
 using System.Reactive;
 using ReactiveUI;
@@ -22,6 +21,8 @@ using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.GoogleMaps;
 using Xamarin.Forms.Xaml;
+using DynamicData;
+using AlarmState = SmartApp.Model.Alarm.AlarmState;
 
 namespace SmartApp.Views
 {
@@ -92,14 +93,160 @@ namespace SmartApp.Views
             {
                 // The rejection runs after the spinner is shown, and the spinner is hidden whether
                 // it succeeds or fails.
-                return LoadingEx.ShowLoadingSpinner(UserDialogs.Instance, text: Strings.RejectingAlarm)
-                    .Select(_ => UserAlarm.RejectAlarm(Alarm.Id))
-                    .FinallyAsync(LoadingEx.HideLoadingSpinner)
+                return LoadingEx.ShowLoadingSpinner(UserDialogs.Instance, title: Strings.RejectingAlarm).ToObservable()
+                    .SelectMany(_ => UserAlarm.RejectAlarm(Alarm.Id))
+                    .Finally(() => LoadingEx.HideLoadingSpinner(UserDialogs.Instance))
                     .ToTask();
             });
 
             Activatable.WhenActivated = d =>
             {
+                this.Alarms.UpdateAlarmFrequently(Alarm.Id, this.Drateza.CurrentIsInitialized);
+
+                d.OnDispose(UpdateShownAlarm);
+
+                Escalate
+                    .ThrownExceptions
+                    .Subscribe(ex =>
+                    {
+                        switch (ex)
+                        {
+                            case ApiException apiException:
+                                Utility.Utility.ShowApiError(apiException);
+                                break;
+                            // Only API errors are shown to the user; anything else is rethrown.
+                            default: throw ex;
+                        }
+                    })
+                    .DisposeWith(d);
+
+                // Bind UI to view model
+                this.BindingContext = new AlarmViewModel(this, this.Alarm, this.UserAlarm, this.Voip, this.AlarmAudioPlayer, Escalate);
+
+                // Bind commands
+                this.AcceptButton
+                    .Events()
+                    .Clicked
+                    .Select(arg => Unit.Default)
+                    .InvokeCommand(Accept)
+                    .DisposeWith(d);
+
+                this.RejectButton
+                    .Events()
+                    .Clicked
+                    .Select(arg => Unit.Default)
+                    .InvokeCommand(Reject)
+                    .DisposeWith(d);
+                
+                // Both buttons stay disabled while either command runs, so accept and reject
+                // cannot overlap.
+                Accept.IsExecuting.CombineLatest(Reject.IsExecuting, (accepting, rejecting) => accepting || rejecting).Subscribe(isAcceptingOrRejecting =>
+                {
+                    this.AcceptButton.IsEnabled = !isAcceptingOrRejecting;
+                    this.RejectButton.IsEnabled = !isAcceptingOrRejecting;
+                }).DisposeWith(d);
+
+                // Only API errors are surfaced; other exceptions from the commands are dropped
+                // here.
+                Observable.Merge(
+                    Accept.ThrownExceptions,
+                    Reject.ThrownExceptions
+                    ).Where(e => e is ApiException).Cast<ApiException>().Subscribe(Utility.Utility.ShowApiError).DisposeWith(d);
+
+                // When the alarm becomes resolved, an empty change set replaces the responder
+                // stream, and Switch drops the old subscription.
+                var users = this.Alarm.WhenAnyValue(a => a.State)
+                    .Select(state => state != AlarmState.Resolved)
+                    .DistinctUntilChanged()
+                    .Select(alarmActive =>
+                    {
+                        if(alarmActive)
+                            return this.Alarm.Responders
+                                .Transform(r => r as User)
+                                .Filter(u => u.IsOnDuty, true);
+                        else
+                            return Observable.Return(ChangeSet<User, int>.Empty);
+                    })
+                    .Switch();
+
+                this.Map.ShowUsers(users)
+                    .DisposeWith(d);
+
+                // Published so the GPS stream is subscribed once and shared; it starts only at
+                // Connect, after every consumer below has subscribed.
+                var observable = this.LocationTracker.ForegroundGpsLocations.Publish();
+
+                // The indoor beacon position wins over GPS whenever it names an entity; nothing is
+                // emitted until both GPS and the beacon stream have produced a value.
+                var userCoordinates = observable.Select(arg => arg.Coordinates)
+                    .CombineLatest(this.Drateza.BeaconInfo, (gpsCoordinates, beaconInfo) => !string.IsNullOrEmpty(beaconInfo?.EntityName) ? beaconInfo.Value.Coordinates : gpsCoordinates)
+                    .DistinctUntilChanged();
+
+                this.Map.ShowUserLocation(userCoordinates)
+                    .DisposeWith(d);
+
+                // AutoRefresh re-evaluates the filter and transform when a responder's location
+                // changes, so a responder who gains or loses a location enters or leaves the
+                // centring set.
+                var sharedUserCoordinates = users
+                    .AutoRefresh(u => u.Location)
+                    .Filter(user => user.Location.HasValue)
+                    .Transform(user => user.Location.Value.CurrentCoordinates, true);
+
+                // The own position gets the fixed key 0 and a size limit of 1, so it is one
+                // replaced entry merged with responder positions; changes are batched at the
+                // configured update rate.
+                var coordinates = sharedUserCoordinates
+                    .Or(userCoordinates.ToObservableChangeSet(latlng => 0, limitSizeTo: 1))
+                    .Batch(TimeSpan.FromMilliseconds(this.Settings.UpdateRate));
+
+                this.Map.CenterViewOnCoordinates<int>(coordinates)
+                    .DisposeWith(d);
+                
+                // Connect last, so no early GPS fix is lost before the map and centring pipelines
+                // are attached.
+                observable.Connect().DisposeWith(d);
+                
+                this.Alarm.Actor
+                    .WhenAnyValue(a => a.Location)
+                    .Select(location => location?.Drateza)
+                    .DistinctUntilChanged()
+                    .Subscribe(beaconInfo =>
+                    {
+                        bool condition = true;
+                        // Floor plan updates are skipped on iOS versions below 13.
+                        if (Device.RuntimePlatform == Device.iOS && DeviceInfo.Version.Major < 13)
+                            condition = false;
+
+                        if (condition)
+                        {
+                            if (beaconInfo.HasValue)
+                            {
+                                this.Map.Map.DratezaMapId = beaconInfo?.MapId;
+                                this.Map.Map.DratezaFloor = beaconInfo?.Floor ?? 0;
+                                this.Map.Map.DratezaHighlightedEntityId = beaconInfo?.EntityId;
+                            }
+                            else
+                            {
+                                this.Map.Map.DratezaMapId = null;
+                                this.Map.Map.DratezaFloor = 0;
+                                this.Map.Map.DratezaHighlightedEntityId = null;
+                            }
+                        }
+                    })
+                    .DisposeWith(d);
+
+                this.Alarm.WhenAnyValue(a => a.State)
+                    .Subscribe(OnStateChanged)
+                    .DisposeWith(d);
+
+                this.Map.UserSelected
+                    .Subscribe(this.OnUserSelected)
+                    .DisposeWith(d);
+
+                // Dispatched to the main thread because dismissal runs while the page deactivates.
+                d.OnDispose(() => Device.BeginInvokeOnMainThread(async () => await this.Alarm.DismissAlarmServers(Alarm)));
+
                 // Re-initialises the map each time the actor changes while the page is active.
                 this.WhenAnyValue(page => page.Alarm.Actor)
                     .Subscribe(actor => MapInit(actor))
@@ -139,8 +286,8 @@ namespace SmartApp.Views
             // value just restores the active page.
             switch (lastPage)
             {
-                case EContentPage.AlarmCirclePage:
-                    Task.Run(async () => await stateRetriever.GetAndProcessCurrentAlarmCircle(forceBatteryFetch: true));
+                case EContentPage.ResponderPage:
+                    Task.Run(async () => await stateRetriever.GetAndProcessCurrentAlarmCircle(true));
                     break;
                 case EContentPage.FriendsPage:
                     Task.Run(async () => await stateRetriever.GetAndProcesFriends());
@@ -154,6 +301,31 @@ namespace SmartApp.Views
         }
 
         private void OnUserSelected(User user) => ZoomAndSelectUser(user);
+
+        // Opens the map on the actor; the centring on all shown coordinates takes over from there.
+        private void MapInit(User actor)
+        {
+            if (actor.Location != null)
+            {
+                Map.Zoom(new MapSpan(new Position(actor.Location.Value.Coordinates.Latitude, actor.Location.Value.Coordinates.Longitude), 0.01, 0.01), false);
+            }
+        }
+
+        // The page no longer shows the alarm, so it leaves the frequent polling.
+        private void UpdateShownAlarm() => Alarms.UpdateAlarmFrequently(null);
+
+        private void OnStateChanged(AlarmState state)
+        {
+            // A resolved alarm ends its playback, and the call unless the user is in an alarm of their own.
+            if (state == AlarmState.Resolved)
+            {
+                _alarmAudioPlayerCts?.Cancel();
+                if (!UserAlarm.IsInAlarm)
+                {
+                    Voip.StopVoipCall();
+                }
+            }
+        }
 
         private void ZoomAndSelectUser(User user)
         {

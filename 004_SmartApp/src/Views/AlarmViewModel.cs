@@ -3,7 +3,7 @@ using System.Reactive;
 using System.Reactive.Linq;
 using SmartApp.Common;
 using SmartApp.Model;
-using SmartApp.Model.Alarm;
+using static SmartApp.Model.Alarm;
 using SmartApp.Model.Enum;
 using SmartApp.State;
 using SmartApp.Utility;
@@ -135,7 +135,7 @@ namespace SmartApp.Views
                         userAlarmId.HasValue || connectionType == EVoiceConnectionType.None
                             ? "button_call_disabled"
                             : connectionType == EVoiceConnectionType.Agora &&
-                              voipState == VoipState.Ready ||
+                              voipState == VoipState.Idle ||
                               connectionType == EVoiceConnectionType.Phone
                                 ? "button_call"
                                 : "button_call_end"
@@ -250,7 +250,7 @@ namespace SmartApp.Views
         public IObservable<bool> EscalateButtonEnabled =>
             Alarm.WhenAnyValue(a => a.State)
                 .CombineLatest(EscalateCommand.IsExecuting,
-                    (state, isEscalating) => state == AlarmState.Triggered && !isEscalating)
+                    (state, isEscalating) => state == AlarmState.Active && !isEscalating)
                 .DistinctUntilChanged();
 
         public IObservable<bool> EscalateButtonActivityIndicatorVisible =>

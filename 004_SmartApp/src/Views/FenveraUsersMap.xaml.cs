@@ -13,7 +13,6 @@ using DynamicData.Binding;
 using ReactiveUI;
 using SmartApp.Common;
 using SmartApp.Model;
-using SmartApp.Services;
 using SmartApp.State;
 using SmartApp.Utility;
 using Xamarin.Forms;

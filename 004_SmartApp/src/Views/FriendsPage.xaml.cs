@@ -54,7 +54,7 @@ namespace SmartApp.Views
                 // selection.
                 var usersChangeSet = Friends.Users
                 .Filter(
-                    selectedUser.Select((user) => {
+                    selectedUser.Select<User, Func<User, bool>>((user) => {
                         if (user == null)
                             return (User u) => true;
                         else
@@ -163,7 +163,7 @@ namespace SmartApp.Views
                             await API.SetPlaceName(subject.Id, location.Coordinates.Latitude, location.Coordinates.Longitude, changeNamePrompt.Text);
                             // On success, any queued change for this place is removed from the
                             // message buffer. On an API error the place is queued instead.
-                            MessageBuffer.RemoveMessage(EMessageType.ChangePlaceName, null, place);
+                            MessageBuffer.RemoveMessage(EMessageType.Places, null, place);
                         }
                         catch (ApiException e)
                         {

@@ -1,6 +1,6 @@
 using SmartApp.Common;
 using SmartApp.Logic;
-using SmartApp.Model.Alarm;
+using static SmartApp.Model.Alarm;
 using SmartApp.State;
 using SmartApp.Utility;
 using System;

@@ -2,7 +2,6 @@ using ReactiveUI;
 using ReactiveUI.XamForms;
 using SmartApp.Common;
 using SmartApp.Model.Enum;
-using SmartApp.ReactiveExtensions;
 using SmartApp.State;
 using System;
 using System.Reactive;

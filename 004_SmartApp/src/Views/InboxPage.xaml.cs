@@ -1,6 +1,6 @@
 using SmartApp.Common;
 using SmartApp.Logic;
-using SmartApp.Model.Alarm;
+using static SmartApp.Model.Alarm;
 using SmartApp.Model.Alert;
 using SmartApp.Model.Enum;
 using SmartApp.Utility;

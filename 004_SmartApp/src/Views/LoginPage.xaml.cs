@@ -8,13 +8,11 @@ using ReactiveUI;
 using System.Threading.Tasks;
 using SmartApp.Resources;
 using SmartApp.State;
-using SmartApp.ViewModels;
 using SmartApp.Views.Helpers;
 using ReactiveUI.XamForms;
 using SmartApp.Utility;
 using SmartApp.Utility.UserDialogsEx;
 using SmartApp.Common;
-using SmartApp.Common.API;
 
 namespace SmartApp.Views
 {

@@ -1,13 +1,8 @@
 using Newtonsoft.Json;
 using ReactiveUI;
 using ReactiveUI.XamForms;
-using Shared.Interfaces.Services;
-using Shared.Interfaces.Services.Data;
-using Shared.Models.Entities.Notification;
-using Shared.Models.Entities.Setting;
 using SmartApp.Components;
 using SmartApp.Resources;
-using TrackingTest.Shared.ViewModels;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -17,11 +12,6 @@ namespace SmartApp.Views
     public partial class MenuPage : ReactiveContentPage<ReactiveObject>, IHeaderInfoSource, IActivatableSource
     {
         Label headerLabel = null;
-
-        public MenuPage()
-        {
-            InitializeComponent();
-        }
 
         /// <summary>
         /// Static, so the label built by the most recent MenuPage instance replaces any earlier
@@ -244,138 +234,6 @@ namespace SmartApp.Views
                 // Only IProvideValueTarget is served; any other service request gets null.
                 return serviceType == typeof(IProvideValueTarget) ? this : null;
             }
-        }
-
-        public void ShowLocation_Tapped(object sender, System.EventArgs e)
-        {
-            // The cast throws if ViewModel is not a MenuViewModel; a null ViewModel throws on the
-            // next line.
-            var viewModel = (MenuViewModel)ViewModel;
-            // CanExecute is checked again at tap time because the button's IsEnabled binding may
-            // trail the command's state.
-            if (viewModel.ToggleIsShowingLocation.CanExecute(null))
-            {
-                viewModel.ToggleIsShowingLocation.Execute(null);
-            }
-        }
-
-        public void DoubleTap_Tapped(object sender, System.EventArgs e)
-        {
-            var viewModel = (MenuViewModel)ViewModel;
-            if (viewModel.ToggleDoubleTap.CanExecute(null))
-            {
-                viewModel.ToggleDoubleTap.Execute(null);
-            }
-        }
-
-        public void IsSuspended_Tapped(object sender, System.EventArgs e)
-        {
-            var viewModel = (MenuViewModel)ViewModel;
-            if (viewModel.ToggleSuspended.CanExecute(null))
-            {
-                viewModel.ToggleSuspended.Execute(null);
-            }
-        }
-
-        private void AlarmCircle_Tapped(object sender, System.EventArgs e)
-        {
-            var sendModel = new SendMessageViewModel();
-            var conn = DependencyService.Resolve<IMessagePortService>();
-            var dt = Newtonsoft.Json.JsonConvert.SerializeObject(sendModel);
-            System.Diagnostics.Debug.WriteLine("SendMessage");
-            System.Diagnostics.Debug.WriteLine(dt);
-            // The send is not awaited, so a failure surfaces on the returned task and not in this
-            // handler.
-            conn.SendAsync(dt);
-        }
-
-        private void InteractEmergency_Tapped(object sender, System.EventArgs e)
-        {
-            var pageNext = DependencyService.Get<Dependency.IPageService>().CreateInstance(typeof(Views.EmergencyPage));
-            // The parameter is set only when exactly one page is on the modal stack; with none or
-            // several, the new page gets no parameter.
-            if (Navigation.ModalStack.Count == 1)
-                pageNext.ViewModel.Parameter = Navigation.ModalStack[0];
-
-            Navigation.PushAsync(pageNext);
-        }
-
-        public void NotificationProfile_Tapped(object sender, System.EventArgs e)
-        {
-            var pageNext = DependencyService.Get<Dependency.IPageService>().CreateInstance(typeof(Views.NotificationProfilePage));
-            if (Navigation.ModalStack.Count == 1)
-                pageNext.ViewModel.Parameter = Navigation.ModalStack[0];
-
-            Navigation.PushAsync(pageNext);
-        }
-
-        private void Status_Tapped(object sender, System.EventArgs e)
-        {
-            var pageNext = DependencyService.Get<Dependency.IPageService>().CreateInstance(typeof(Views.StatusPage));
-            if (Navigation.ModalStack.Count == 1)
-                pageNext.ViewModel.Parameter = Navigation.ModalStack[0];
-
-            Navigation.PushAsync(pageNext);
-        }
-
-        private void InteractPreference_Tapped(object sender, System.EventArgs e)
-        {
-            var pageNext = DependencyService.Get<Dependency.IPageService>().CreateInstance(typeof(Views.PreferencePage));
-            if (Navigation.ModalStack.Count == 1)
-                pageNext.ViewModel.Parameter = Navigation.ModalStack[0];
-
-            Navigation.PushAsync(pageNext);
-        }
-
-        private void Bluetooth_Tapped(object sender, System.EventArgs e)
-        {
-            var pageNext = new Views.ConnectBlePage();
-            if (Navigation.ModalStack.Count == 1)
-                pageNext.ViewModel.Parameter = Navigation.ModalStack[0];
-
-            Navigation.PushAsync(pageNext);
-        }
-
-        private void Manage_Tapped(object sender, System.EventArgs e)
-        {
-            var pageNext = new Views.ManageDevicePage();
-            if (Navigation.ModalStack.Count == 1)
-                pageNext.ViewModel.Parameter = Navigation.ModalStack[0];
-
-            Navigation.PushAsync(pageNext);
-        }
-
-        private void PreAlarm_Tapped(object sender, System.EventArgs e)
-        {
-            var pageNext = DependencyService.Get<Dependency.IPageService>().CreateInstance(typeof(Views.PreAlarmPage));
-            if (Navigation.ModalStack.Count == 1)
-                pageNext.ViewModel.Parameter = Navigation.ModalStack[0];
-
-            Navigation.PushAsync(pageNext);
-        }
-
-        private void Permission_Tapped(object sender, System.EventArgs e)
-        {
-            var hasRun = VersionTracking.IsFirstLaunchEver;
-            // IsFirstLaunchEver is true on the first run after install, so that run opens the
-            // welcome page and later runs open the permission settings page.
-            var pageNext = (hasRun) ? new Views.WelcomePage() : (ContentPage)new Views.PermissionSettingPage();
-
-            // These pages are plain ContentPages with no ViewModel.Parameter, so the sole modal
-            // page's BindingContext is passed instead.
-            if (Navigation.ModalStack.Count == 1)
-                pageNext.BindingContext = Navigation.ModalStack[0].BindingContext;
-
-            Navigation.PushAsync(pageNext);
-        }
-
-        private void About_Tapped(object sender, System.EventArgs e)
-        {
-            var pageNext = DependencyService.Get<Dependency.IPageService>().CreateInstance(typeof(Views.AboutPage));
-            if (Navigation.ModalStack.Count == 1)
-                pageNext.ViewModel.Parameter = Navigation.ModalStack[0];
-
-            Navigation.PushAsync(pageNext);
         }
     }
 }

@@ -263,7 +263,7 @@ namespace SmartApp.Views
 
             // badge未连接，尝试连接新设备
             else if (BleController.CurrentState == BLEController.BadgeState.Disconnected
-                     || Telrivo.CurrentState == State.Telrivo.TelrivoState.Disconnected)
+                     || Telrivo.CurrentState == State.Telrivo.TelrivoState.NotConnected)
             {
 
                 var options = new string[] {Strings.bluetooth_badge, Strings.bluetooth_button};
@@ -289,7 +289,7 @@ namespace SmartApp.Views
         /// </summary>
         async Task ConnectTelrivo()
         {
-            if (Telrivo.CurrentState == State.Telrivo.TelrivoState.Disconnected)
+            if (Telrivo.CurrentState == State.Telrivo.TelrivoState.NotConnected)
             {
                 // The field is kept so that a second tap on the Bluetooth row can cancel this
                 // scan.

@@ -15,6 +15,7 @@ using System.Reactive.Threading.Tasks;
 using System.Threading.Tasks;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
+using ReactiveUI.XamForms;
 
 namespace SmartApp.Views
 {
@@ -60,7 +61,7 @@ namespace SmartApp.Views
                 // null, every team member passes. Selecting a user therefore narrows the map to
                 // them.
                 var filteredObservers = Observer.Users
-                    .Filter(selectedUser.Select(user =>
+                    .Filter(selectedUser.Select<User, Func<User, bool>>(user =>
                     {
                         if (user != null)
                         {

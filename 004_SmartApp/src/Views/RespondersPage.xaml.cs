@@ -15,7 +15,6 @@ using SmartApp.Common;
 using SmartApp.Logic;
 using SmartApp.Model;
 using SmartApp.Model.Enum;
-using SmartApp.Model.JSON;
 using SmartApp.Resources;
 using SmartApp.State;
 using SmartApp.Utility;

@@ -118,8 +118,8 @@ namespace SmartApp.Views
 					firstTimeLayout = false;
 					// Header and footer get fixed bounds on the first layout only. With
 					// HeaderHeight 60 and FooterHeight 120, a page on an 800-high screen gets 620.
-					Layout.LayoutChildIntoBoundingRegion(Header, new Rectangle(0, 0, Width, HeaderHeight));
-					Layout.LayoutChildIntoBoundingRegion(Footer, new Rectangle(0, Height - FooterHeight, Width, FooterHeight));
+					Xamarin.Forms.Layout.LayoutChildIntoBoundingRegion(Header, new Rectangle(0, 0, Width, HeaderHeight));
+					Xamarin.Forms.Layout.LayoutChildIntoBoundingRegion(Footer, new Rectangle(0, Height - FooterHeight, Width, FooterHeight));
 				}
                 
 				// Android only: starts at index 2, skipping the first two logical children. Each
@@ -130,7 +130,7 @@ namespace SmartApp.Views
 					var child = LogicalChildren[i];
 					if (child is Page page && !PagesLayouted.Any(wr => wr.Target == page))
 					{
-						Layout.LayoutChildIntoBoundingRegion(page, new Rectangle(0, HeaderHeight, Width, Height - HeaderHeight - FooterHeight));
+						Xamarin.Forms.Layout.LayoutChildIntoBoundingRegion(page, new Rectangle(0, HeaderHeight, Width, Height - HeaderHeight - FooterHeight));
 						PagesLayouted.Add(new WeakReference(page));
 					}
 				}

@@ -107,7 +107,7 @@ namespace SmartApp.Logic.SmartBadge
             {
                 // Check buffer size
                 //  ... reset if requires
-                if (frameBuffer.Count > frameLength)
+                if (frameBuffer.Count >= frameLength)
                     frameState = HandleFrameState.WaitForStart;
 
                 // Find start byte

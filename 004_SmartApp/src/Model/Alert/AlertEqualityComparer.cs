@@ -76,13 +76,13 @@ namespace SmartApp.Model.Alert
             var hash = -2128830993;
             hash = hash * 16777619 ^ (x.Id?.GetHashCode() ?? 0);
             hash = hash * 16777619 ^ (x.Subject?.GetHashCode() ?? 0);
-            hash = hash * 16777619 ^ (x.SubjectId?.GetHashCode() ?? 0);
-            hash = hash * 16777619 ^ (x.Timestamp?.GetHashCode() ?? 0);
+            hash = hash * 16777619 ^ x.SubjectId.GetHashCode();
+            hash = hash * 16777619 ^ x.Timestamp.GetHashCode();
             hash = hash * 16777619 ^ (x.Sound?.GetHashCode() ?? 0);
             
             if (x is AlarmAlert xAlarm)
             {
-                hash = hash * 16777619 ^ (xAlarm.AlarmType?.GetHashCode() ?? 0);
+                hash = hash * 16777619 ^ xAlarm.AlarmType.GetHashCode();
                 hash = hash * 16777619 ^ xAlarm.State.GetHashCode();
                 hash = hash * 16777619 ^ (xAlarm.ResolvedBy?.GetHashCode() ?? 0);
                 hash = hash * 16777619 ^ (xAlarm.ResolvedById?.GetHashCode() ?? 0);

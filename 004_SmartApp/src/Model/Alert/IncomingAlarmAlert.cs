@@ -1,3 +1,4 @@
+using static SmartApp.Model.Alarm;
 using Newtonsoft.Json;
 using SmartApp.Resources;
 

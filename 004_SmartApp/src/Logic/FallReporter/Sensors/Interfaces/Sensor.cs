@@ -6,6 +6,10 @@ namespace SmartApp.Logic.FallReporter.Sensors.Interfaces
     /// <summary>
     /// Small sensor interfaces so callers depend only on what they use.
     /// </summary>
+    public interface ISensorHandler
+    {
+    }
+
     public interface ISensorAccessor
     {
         bool IsAvailable();
