@@ -89,6 +89,20 @@ namespace Java.Lang
         public NoClassDefFoundError(string jniClass) : base("java/lang/NoClassDefFoundError", "java.lang.NoClassDefFoundError: " + jniClass) { }
     }
 
+    /// <summary>What the VM throws when a class has no method of that name and signature (id "name.(args)ret").</summary>
+    [Register("java/lang/NoSuchMethodError", DoNotGenerateAcw = true)]
+    public class NoSuchMethodError : Throwable
+    {
+        public NoSuchMethodError(string jniClass, string id) : base("java/lang/NoSuchMethodError", "java.lang.NoSuchMethodError: " + jniClass + "." + id) { }
+    }
+
+    /// <summary>What the VM throws when a class has no field of that name and type (id "name.type").</summary>
+    [Register("java/lang/NoSuchFieldError", DoNotGenerateAcw = true)]
+    public class NoSuchFieldError : Throwable
+    {
+        public NoSuchFieldError(string jniClass, string id) : base("java/lang/NoSuchFieldError", "java.lang.NoSuchFieldError: " + jniClass + "." + id) { }
+    }
+
     [Register("java/lang/Exception", DoNotGenerateAcw = true)]
     public class Exception : Throwable
     {

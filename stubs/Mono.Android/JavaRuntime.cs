@@ -1,9 +1,11 @@
 // Stand-in for the Java VM behind Mono.Android: Java objects live in a handle table here, and every
 // Java call of the bindings (methods, fields, object creation) goes through Invoke/New/GetField/SetField
 // to the Java-side stand-in registered for its JNI class; with none registered it throws NoClassDefFoundError.
+// Calls from Java back into C# (JavaRuntime.Call) reach the managed member registered for the Java method.
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
@@ -47,6 +49,9 @@ namespace Android.Runtime
         static readonly Dictionary<IntPtr, object> _handles = new Dictionary<IntPtr, object>();
         static readonly ConditionalWeakTable<object, IJavaObject> _peers = new ConditionalWeakTable<object, IJavaObject>();
         static readonly Dictionary<string, IJavaClass> _classes = new Dictionary<string, IJavaClass>();
+        static readonly Dictionary<string, Type> _bound = new Dictionary<string, Type>();
+        static readonly Dictionary<(Type, string), MethodInfo> _callbacks = new Dictionary<(Type, string), MethodInfo>();
+        static int _scanned;
         static long _next = 0x1000;
 
         public static void Register(string jniClass, IJavaClass standIn)
@@ -125,20 +130,24 @@ namespace Android.Runtime
                 }
         }
 
-        /// <summary>The registered peer of the handle's object if it is a <paramref name="type"/>, else a new wrapper through the (IntPtr, JniHandleOwnership) ctor of type or of its Invoker.</summary>
+        /// <summary>The registered peer of the handle's object if it is a <paramref name="type"/>, else a new wrapper through the (IntPtr, JniHandleOwnership) ctor
+        /// of the binding class of the object's Java class (when that is a <paramref name="type"/>), of type, or of their Invoker.</summary>
         internal static object GetObject(IntPtr handle, JniHandleOwnership transfer, Type type)
         {
             if (handle == IntPtr.Zero)
                 return null;
-            var peer = PeerOf(Get(handle));
+            var value = Get(handle);
+            var peer = PeerOf(value);
             if (type.IsInstanceOfType(peer))
             {
                 Release(handle, transfer);
                 return peer;
             }
-            var t = type.IsInterface || type.IsAbstract ? type.Assembly.GetType(type.FullName + "Invoker") : type;
+            var t = BoundType(ClassOf(value));
+            t = t != null && type.IsAssignableFrom(t) ? t : type;
+            t = t.IsInterface || t.IsAbstract ? t.Assembly.GetType(t.FullName + "Invoker") : t;
             if (t == null)
-                throw new InvalidCastException($"No wrapper for {ClassOf(Get(handle))} as {type}.");
+                throw new InvalidCastException($"No wrapper for {ClassOf(value)} as {type}.");
             try
             {
                 return Activator.CreateInstance(t, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { handle, transfer }, null);
@@ -150,11 +159,52 @@ namespace Android.Runtime
             }
         }
 
-        /// <summary>A Java value as a managed value of type t (peers for Java objects).</summary>
+        /// <summary>The concrete binding class (Register with DoNotGenerateAcw) of a Java class, from the loaded binding assemblies.</summary>
+        static Type BoundType(string jniClass)
+        {
+            lock (_lock)
+            {
+                var assemblies = AppDomain.CurrentDomain.GetAssemblies();
+                if (assemblies.Length != _scanned)
+                {
+                    _scanned = assemblies.Length;
+                    foreach (var a in assemblies.Where(a => !a.IsDynamic && a.GetReferencedAssemblies().Any(n => n.Name == "Mono.Android")))
+                        foreach (var t in Types(a))
+                        {
+                            var r = t.GetCustomAttribute<RegisterAttribute>(false);
+                            if (r != null && r.DoNotGenerateAcw && t.IsClass && !t.IsAbstract && (!_bound.TryGetValue(r.Name, out var old) || old.Name.EndsWith("Invoker")))
+                                _bound[r.Name] = t;
+                        }
+                }
+                return _bound.TryGetValue(jniClass, out var type) ? type : null;
+            }
+        }
+
+        static IEnumerable<Type> Types(Assembly a)
+        {
+            try
+            {
+                return a.GetTypes();
+            }
+            catch (ReflectionTypeLoadException e)
+            {
+                return e.Types.Where(t => t != null);
+            }
+        }
+
+        /// <summary>A Java value as a managed value of type t (peers for Java objects, List&lt;T&gt; for lists).</summary>
         internal static object ToManaged(object value, Type t)
         {
             if (value == null)
                 return null;
+            if (value is IList items && t.IsGenericType && !typeof(IJavaObject).IsAssignableFrom(t))
+            {
+                var e = t.GetGenericArguments()[0];
+                var list = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(e));
+                foreach (var v in items)
+                    list.Add(ToManaged(v, e));
+                return list;
+            }
             if (typeof(IJavaObject).IsAssignableFrom(t) || t == typeof(object) && !(value is string || value.GetType().IsPrimitive))
                 return GetObject(NewRef(value), JniHandleOwnership.TransferLocalRef, t == typeof(object) ? typeof(Java.Lang.Object) : t);
             return t.IsInstanceOfType(value) ? value : Convert.ChangeType(value, t);
@@ -189,6 +239,57 @@ namespace Android.Runtime
                 if (self is JavaObject o && _classes.TryGetValue(o.ClassName, out var c) || _classes.TryGetValue(jniClass, out c))
                     return c;
             throw new Java.Lang.NoClassDefFoundError(jniClass);
+        }
+
+        /// <summary>
+        /// A call made by Java (a Java-side stand-in) on a Java object, id "name.(args)ret", arguments and result as Java values.
+        /// If the object's peer is a managed subclass or implementor (a type that gets a Java callable wrapper), it runs the managed
+        /// member marked [Register(name, signature)] on the peer's type or interfaces, virtually; otherwise the stand-in of the object's class.
+        /// </summary>
+        public static object Call(object target, string id, params object[] args)
+        {
+            var peer = PeerOf(target);
+            var method = peer == null ? null : Callback(peer.GetType(), id);
+            if (method == null)
+                return Find(target, ClassOf(target)).Invoke(target, id, args);
+            var ps = method.GetParameters();
+            var values = new object[ps.Length];
+            for (int i = 0; i < ps.Length; i++)
+                values[i] = ToManaged(args[i], ps[i].ParameterType);
+            try
+            {
+                return ToJava(method.Invoke(peer, values));
+            }
+            catch (TargetInvocationException e)
+            {
+                ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+                throw;
+            }
+        }
+
+        static MethodInfo Callback(Type type, string id)
+        {
+            var own = type.GetCustomAttribute<RegisterAttribute>(false);
+            if (own != null && own.DoNotGenerateAcw)
+                return null;
+            lock (_lock)
+            {
+                if (_callbacks.TryGetValue((type, id), out var found))
+                    return found;
+                const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+                bool Is(MemberInfo m, out RegisterAttribute r) => (r = m.GetCustomAttribute<RegisterAttribute>(false)) != null && r.Signature != null && r.Name + "." + r.Signature == id;
+                var types = new List<Type>();
+                for (var t = type; t != null; t = t.BaseType)
+                    types.Add(t);
+                foreach (var t in types.Concat(type.GetInterfaces()))
+                {
+                    found = t.GetMethods(flags).FirstOrDefault(m => Is(m, out _))
+                        ?? t.GetProperties(flags).Select(p => Is(p, out var r) ? (r.Signature.StartsWith("()") ? p.GetMethod : p.SetMethod) : null).FirstOrDefault(m => m != null);
+                    if (found != null)
+                        break;
+                }
+                return _callbacks[(type, id)] = found;
+            }
         }
 
         /// <summary>Every Java method call: on the object of handle self (IntPtr.Zero for a static method) of class jniClass.</summary>

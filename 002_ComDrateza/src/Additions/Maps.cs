@@ -13,12 +13,32 @@ namespace Com.Drateza.Maps {
 	}
 
 	[global::Android.Runtime.Register ("com/drateza/maps/DratezaEntity", DoNotGenerateAcw=true)]
-	public class DratezaEntity : global::Java.Lang.Object {
+	public class DratezaEntity : global::Com.Drateza.Maps.DratezaFeatureObject {
 		static readonly JniPeerMembers _members = new XAPeerMembers ("com/drateza/maps/DratezaEntity", typeof (DratezaEntity));
 		public override global::Java.Interop.JniPeerMembers JniPeerMembers => _members;
 		protected override IntPtr ThresholdClass => _members.JniPeerType.PeerReference.Handle;
 		protected override global::System.Type ThresholdType => _members.ManagedPeerType;
 		protected DratezaEntity (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
+
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.drateza.maps']/class[@name='DratezaEntity']/method[@name='getBaseType' and count(parameter)=0]"
+		public unsafe string BaseType {
+			[Register ("getBaseType", "()Ljava/lang/String;", "")]
+			get {
+				const string __id = "getBaseType.()Ljava/lang/String;";
+				var __rm = _members.InstanceMethods.InvokeNonvirtualObjectMethod (__id, this, null);
+				return JNIEnv.GetString (__rm.Handle, JniHandleOwnership.TransferLocalRef);
+			}
+		}
+
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.drateza.maps']/class[@name='DratezaEntity']/method[@name='getCenter' and count(parameter)=0]"
+		public unsafe global::Com.Drateza.Geojson.GeoLatLng Center {
+			[Register ("getCenter", "()Lcom/drateza/geojson/GeoLatLng;", "")]
+			get {
+				const string __id = "getCenter.()Lcom/drateza/geojson/GeoLatLng;";
+				var __rm = _members.InstanceMethods.InvokeNonvirtualObjectMethod (__id, this, null);
+				return global::Java.Lang.Object.GetObject<global::Com.Drateza.Geojson.GeoLatLng> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
+			}
+		}
 	}
 
 	[global::Android.Runtime.Register ("com/drateza/maps/DratezaEntitySubType", DoNotGenerateAcw=true)]
@@ -37,6 +57,35 @@ namespace Com.Drateza.Maps {
 		protected override IntPtr ThresholdClass => _members.JniPeerType.PeerReference.Handle;
 		protected override global::System.Type ThresholdType => _members.ManagedPeerType;
 		protected DratezaBeacon (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
+
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.drateza.maps']/class[@name='DratezaBeacon']/method[@name='getBeaconCode' and count(parameter)=0]"
+		public unsafe string BeaconCode {
+			[Register ("getBeaconCode", "()Ljava/lang/String;", "")]
+			get {
+				const string __id = "getBeaconCode.()Ljava/lang/String;";
+				var __rm = _members.InstanceMethods.InvokeNonvirtualObjectMethod (__id, this, null);
+				return JNIEnv.GetString (__rm.Handle, JniHandleOwnership.TransferLocalRef);
+			}
+		}
+
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.drateza.maps']/class[@name='DratezaBeacon']/method[@name='getFloor' and count(parameter)=0]"
+		public unsafe int Floor {
+			[Register ("getFloor", "()I", "")]
+			get {
+				const string __id = "getFloor.()I";
+				return _members.InstanceMethods.InvokeNonvirtualInt32Method (__id, this, null);
+			}
+		}
+
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.drateza.maps']/class[@name='DratezaBeacon']/method[@name='getCoordinates' and count(parameter)=0]"
+		public unsafe global::Com.Drateza.Geojson.GeoLatLng Coordinates {
+			[Register ("getCoordinates", "()Lcom/drateza/geojson/GeoLatLng;", "")]
+			get {
+				const string __id = "getCoordinates.()Lcom/drateza/geojson/GeoLatLng;";
+				var __rm = _members.InstanceMethods.InvokeNonvirtualObjectMethod (__id, this, null);
+				return global::Java.Lang.Object.GetObject<global::Com.Drateza.Geojson.GeoLatLng> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
+			}
+		}
 	}
 
 	[global::Android.Runtime.Register ("com/drateza/maps/BeaconIdentifier", DoNotGenerateAcw=true)]
@@ -118,6 +167,36 @@ namespace Com.Drateza.Maps {
 		protected override IntPtr ThresholdClass => _members.JniPeerType.PeerReference.Handle;
 		protected override global::System.Type ThresholdType => _members.ManagedPeerType;
 		protected DratezaFeatureObject (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
+
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.drateza.maps']/class[@name='DratezaFeatureObject']/method[@name='getId' and count(parameter)=0]"
+		public unsafe string Id {
+			[Register ("getId", "()Ljava/lang/String;", "")]
+			get {
+				const string __id = "getId.()Ljava/lang/String;";
+				var __rm = _members.InstanceMethods.InvokeNonvirtualObjectMethod (__id, this, null);
+				return JNIEnv.GetString (__rm.Handle, JniHandleOwnership.TransferLocalRef);
+			}
+		}
+
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.drateza.maps']/class[@name='DratezaFeatureObject']/method[@name='getName' and count(parameter)=0]"
+		public unsafe string Name {
+			[Register ("getName", "()Ljava/lang/String;", "")]
+			get {
+				const string __id = "getName.()Ljava/lang/String;";
+				var __rm = _members.InstanceMethods.InvokeNonvirtualObjectMethod (__id, this, null);
+				return JNIEnv.GetString (__rm.Handle, JniHandleOwnership.TransferLocalRef);
+			}
+		}
+
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.drateza.maps']/class[@name='DratezaFeatureObject']/method[@name='getGeometry' and count(parameter)=0]"
+		public unsafe global::Com.Drateza.Geojson.GeoShape Geometry {
+			[Register ("getGeometry", "()Lcom/drateza/geojson/GeoShape;", "")]
+			get {
+				const string __id = "getGeometry.()Lcom/drateza/geojson/GeoShape;";
+				var __rm = _members.InstanceMethods.InvokeNonvirtualObjectMethod (__id, this, null);
+				return global::Java.Lang.Object.GetObject<global::Com.Drateza.Geojson.GeoShape> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
+			}
+		}
 	}
 
 	[global::Android.Runtime.Register ("com/drateza/maps/DratezaTileStyleRule", DoNotGenerateAcw=true)]
