@@ -96,6 +96,30 @@ namespace SmartApp.Tests
             _process.StandardInput.Flush();
         }
 
+        /// <summary>Signs in on the login page as a user would, and waits for the home page.</summary>
+        public void Login(string username, string password)
+        {
+            WaitForScreen("#LoginButton");
+            Send("type Username " + username);
+            Send("type Password " + password);
+            WaitForScreen(s => Line(s, "#LoginButton").Length > 0 && !Line(s, "#LoginButton").Contains("disabled"));
+            Send("tap LoginButton");
+            WaitForScreen("page: RootPage");
+        }
+
+        /// <summary>The screen's line of the element with that x:Name (given with its #).</summary>
+        public static string Line(string screen, string name)
+        {
+            foreach (var line in screen.Split('\n'))
+            {
+                if (line.Contains(name + " ") || line.TrimEnd().EndsWith(name))
+                {
+                    return line;
+                }
+            }
+            return "";
+        }
+
         /// <summary>Waits, within a bound, until the last screen shows what the condition asks.</summary>
         public string WaitForScreen(Func<string, bool> condition) => Wait(() => Screen, condition);
 
