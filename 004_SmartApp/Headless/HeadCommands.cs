@@ -6,6 +6,7 @@ using System.Threading;
 using Devices;
 using Forms.Headless;
 using Newtonsoft.Json.Linq;
+using Plugin.BLE;
 using SmartApp.Common;
 using Stubs.JavaSdks;
 using Xamarin.Essentials;
@@ -27,10 +28,17 @@ namespace SmartApp.Headless
             ConsoleScreen.AddCommand("battery", args => Battery.ChargeLevel = Number(args[0]) > 1 ? Number(args[0]) / 100 : Number(args[0]));
             ConsoleScreen.AddCommand("accel", args => Accelerate(args[0]));
             ConsoleScreen.AddCommand("push", args => Push(string.Join(" ", args)));
+            ConsoleScreen.AddCommand("notification", args => PlatformDevices.Notifications.Click(long.Parse(args[0])));
             ConsoleScreen.AddCommand("key", args => PlatformDevices.HwKey.Press());
             ConsoleScreen.AddCommand("button", args => Button(args));
             ConsoleScreen.AddCommand("beacon", args => DratezaSdk.Range(args[0], Number(args[1])));
             ConsoleScreen.AddCommand("net", args => Network(args[0] == "on"));
+            ConsoleScreen.AddCommand("deny", args => Deny(args[0]));
+            ConsoleScreen.AddCommand("mic", args => PlatformDevices.AudioRecording.FilePath = args[0]);
+            Screen.Drawn = e => e is AlarmSlider slider ? SliderNative.For(slider).Drawn : null;
+            ConsoleScreen.AddCommand("state", args => HeadlessPlatform.RunOnMain(() => SmartApp.State.BackgroundState.currentState.OnNext(args[0] == "background" ? EBackgroundState.Background : EBackgroundState.Foreground)));
+            ConsoleScreen.AddCommand("badge", args => Badge(args));
+            ConsoleScreen.AddCommand("setting", args => Preferences.Set(args[0], args[1]));
         }
 
         /// <summary>
@@ -61,23 +69,49 @@ namespace SmartApp.Headless
             HeadlessPlatform.RunOnMainAsync(() => DI.Get<Messages>().OnMessageReceived(JObject.Parse(json), options)).GetAwaiter().GetResult();
         }
 
-        /// <summary>"button near ADDR" puts the alarm button in range; "button click|double|hold" presses it.</summary>
+        /// <summary>
+        /// "button near ADDR" puts the alarm button in range; "button click|double|hold [AGE]" presses it, with an AGE
+        /// (seconds) a press the button queued while out of range.
+        /// </summary>
         static void Button(string[] args)
         {
-            switch (args[0])
+            if (args[0] == "near")
             {
-                case "near":
-                    TelrivoSdk.ButtonNear(args.Length > 1 ? args[1] : null);
-                    break;
-                case "click":
-                    TelrivoSdk.Press(TelrivoPress.Click);
-                    break;
-                case "double":
-                    TelrivoSdk.Press(TelrivoPress.Double);
-                    break;
-                case "hold":
-                    TelrivoSdk.Press(TelrivoPress.Hold);
-                    break;
+                TelrivoSdk.ButtonNear(args.Length > 1 ? args[1] : null);
+            }
+            else
+            {
+                TelrivoSdk.Press(Enum.Parse<TelrivoPress>(args[0], true), args.Length > 1, args.Length > 1 ? int.Parse(args[1]) : 0);
+            }
+        }
+
+        static SimulatedBadge _badge;
+
+        /// <summary>"badge near [NAME]" puts the badge in range (name SB-0001 unless given); "badge HEX" has it send a frame with that payload.</summary>
+        static void Badge(string[] args)
+        {
+            if (args[0] == "near")
+            {
+                _badge = _badge ?? new SimulatedBadge(args.Length > 1 ? args[1] : "SB-0001");
+                ((Adapter)CrossBluetoothLE.Current.Adapter).AddAdvertisingDevice(_badge);
+            }
+            else
+            {
+                _badge.Send(Convert.FromHexString(args[0]));
+            }
+        }
+
+        /// <summary>The user takes a permission back in the phone's settings: an Essentials one (e.g. Microphone) or a device one (e.g. Sms).</summary>
+        static void Deny(string name)
+        {
+            if (typeof(Permissions).GetNestedType(name) == null)
+            {
+                PlatformDevices.Permissions.Deny(name);
+                return;
+            }
+            lock (Permissions.Status)
+            {
+                Permissions.Status[name] = PermissionStatus.Denied;
             }
         }
 
@@ -110,13 +144,17 @@ namespace SmartApp.Headless
     }
 
     /// <summary>
-    /// The slider's native view, made the first time the slider is touched, as its renderer would
+    /// The slider's native view, made the first time the slider is drawn or touched, as its renderer would
     /// make it: it keeps what the slider draws and raises the touch events.
     /// </summary>
     public class SliderNative : IAlarmSliderNative
     {
         public string MainText { get; private set; }
         public string BackgroundText { get; private set; }
+        public bool Disabled { get; private set; }
+
+        /// <summary>What the slider shows: the label behind its handle, greyed out while disabled.</summary>
+        public (string, bool)? Drawn => (BackgroundText, Disabled);
 
         public static SliderNative For(AlarmSlider slider)
         {
@@ -145,7 +183,8 @@ namespace SmartApp.Headless
         public void SetSliderIcon(AlarmSlider.SliderIcon icon) { }
         public void SetMainLabelOpacity(double opacity) { }
         public void SetMainLabelText(string text) => MainText = text;
-        public void SetAppearance(AlarmSlider.SliderAppearanceState appearance, Color color) { }
+        public void SetAppearance(AlarmSlider.SliderAppearanceState appearance, Color color) =>
+            Disabled = appearance == AlarmSlider.SliderAppearanceState.LeftDisabled || appearance == AlarmSlider.SliderAppearanceState.RightDisabled;
         public void SetBackgroundLabelOpacity(double opacity) { }
         public void SetBackgroundLabelText(string text) => BackgroundText = text;
         public void SetOffset(double offset, TimeSpan animationDuration) { }

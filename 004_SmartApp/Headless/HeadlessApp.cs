@@ -38,6 +38,7 @@ namespace SmartApp.Headless
                     var settings = DI.Get<Settings>();
                     settings.ServerEnvironment = API.Environment.Local;
                     settings.LocalServerUrl = server;
+                    TrackingTest.Shared.TrackingLogger.Host = server;
                 }
                 // The push service's token: asked for once, kept by the app in its settings.
                 PushToken.RequestTokenHandler = (sender, e) => ((PushToken)sender).OnToken("headless:" + Guid.NewGuid().ToString("N"));

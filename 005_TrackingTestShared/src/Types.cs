@@ -75,6 +75,12 @@ namespace TrackingTest.Shared
 
     public class TrackingLogger
     {
+        /// <summary>The tracking server the events are sent to; the start points it at this machine.</summary>
+        public static string Host {
+            get{ return Preferences.Get("tracking_host", "https://tracking.example"); }
+            set{ Preferences.Set("tracking_host", value); }
+        }
+
         public static string User { 
             get{ return Preferences.Get("trackinguser", ""); }
             set{  Preferences.Set("trackinguser", value); }
@@ -124,7 +130,7 @@ namespace TrackingTest.Shared
             var client = new HttpClient();
             var content = new StringContent(JSON, Encoding.UTF8, "application/json");
 
-            var response = await client.PutAsync("https://tracking.example/events/" + User, content);
+            var response = await client.PutAsync(Host + "/events/" + User, content);
 
             // Events are cleared only on a success status; otherwise they stay stored for the next
             // attempt.

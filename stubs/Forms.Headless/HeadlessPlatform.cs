@@ -29,7 +29,7 @@ namespace Forms.Headless
 
         public static SynchronizationContext MainContext => _loop;
 
-        /// <summary>An IScheduler on the main loop, for RxApp.MainThreadScheduler.</summary>
+        /// <summary>An IScheduler on the main loop, for RxApp.MainThreadScheduler; it always posts, as Android's HandlerScheduler does.</summary>
         public static IScheduler MainThreadScheduler { get; private set; }
 
         public static bool IsMainThread => _loop != null && Thread.CurrentThread == _loop.Thread;
@@ -42,7 +42,7 @@ namespace Forms.Headless
                 return;
             }
             _loop = new MainLoop();
-            MainThreadScheduler = new SynchronizationContextScheduler(_loop, false);
+            MainThreadScheduler = new SynchronizationContextScheduler(_loop, true);
             Device.PlatformServices = new PlatformServices();
             Device.Info = new HeadlessDeviceInfo();
             Device.SetIdiom(TargetIdiom.Phone);

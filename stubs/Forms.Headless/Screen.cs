@@ -7,6 +7,8 @@ using System.Text;
 using System.Threading;
 using Acr.UserDialogs;
 using Xamarin.Forms;
+using Xamarin.Forms.GoogleMaps;
+using static System.FormattableString;
 
 namespace Forms.Headless
 {
@@ -20,6 +22,9 @@ namespace Forms.Headless
             public string Line;
             public Action Tap;
         }
+
+        /// <summary>What a head's renderer draws of a custom view: its text and whether it looks disabled; null for none.</summary>
+        public static Func<Element, (string Text, bool Disabled)?> Drawn { get; set; }
 
         /// <summary>The innermost page shown (the top modal page or the main page, through each container's current page).</summary>
         public static Page CurrentPage => HeadlessPlatform.RunOnMain(() => Presenter.ShownPages().LastOrDefault());
@@ -157,7 +162,7 @@ namespace Forms.Headless
         };
 
         private static bool Disabled(Element element)
-            => element is VisualElement v && !v.IsEnabled || element is Cell c && !c.IsEnabled || element is MenuItem m && !m.IsEnabled;
+            => element is VisualElement v && !v.IsEnabled || element is Cell c && !c.IsEnabled || element is MenuItem m && !m.IsEnabled || Drawn?.Invoke(element)?.Disabled == true;
 
         private static string Kind(Element element) => element.GetType().Name.Split('`')[0];
 
@@ -202,7 +207,7 @@ namespace Forms.Headless
             {
                 Label l => (!string.IsNullOrEmpty(l.Text ?? l.FormattedText?.ToString()) || name != null, l.Text ?? l.FormattedText?.ToString()),
                 Button b => (true, b.Text),
-                Image i => (tap != null || name != null, (i.Source as FileImageSource)?.File),
+                Image i => (tap != null || name != null || i.IsSet(VisualElement.IsVisibleProperty), (i.Source as FileImageSource)?.File),
                 ImageButton i => (true, (i.Source as FileImageSource)?.File),
                 Entry e => (true, e.IsPassword ? new string('*', e.Text?.Length ?? 0) : e.Text ?? ""),
                 InputView i => (true, i.Text ?? ""),
@@ -210,6 +215,8 @@ namespace Forms.Headless
                 SwitchCell c => (true, c.Text),
                 ActivityIndicator a => (a.IsRunning, null),
                 ListView or Switch or CheckBox => (true, null),
+                Map m => (true, m.Region == null ? null : Invariant($"{m.Region.Center.Latitude}, {m.Region.Center.Longitude} span {m.Region.LatitudeDegrees}")),
+                View d when Drawn?.Invoke(d) is { } drawn => (true, drawn.Text),
                 Page or Cell => (false, null),
                 _ => (name != null && (heldName != null || !(element is Layout) || own != null), null),
             };
@@ -230,6 +237,24 @@ namespace Forms.Headless
                     foreach (var cell in table.Root.SelectMany(s => s))
                     {
                         Visit(items, cell, depth, Enabled(cell, () => ((ITableViewController)table).Model.RowSelected(cell)), hidden);
+                    }
+                    break;
+                case Map map:
+                    // A pin as the map draws it: its label and position, then its icon view; a tap on either taps the pin.
+                    foreach (var pin in map.Pins.ToList())
+                    {
+                        Action pinTap = () => map.SendPinClicked(pin);
+                        var line = hidden ? null : new string(' ', 2 * depth) + Invariant($"Pin \"{pin.Label}\" at {pin.Position.Latitude}, {pin.Position.Longitude} tap");
+                        items.Add(new Item { Element = map, Text = pin.Label, Line = line, Tap = pinTap });
+                        if (pin.Icon?.View is View icon)
+                        {
+                            Visit(items, icon, depth + 1, pinTap, hidden);
+                        }
+                    }
+                    // A drawn polygon (the highlighted indoor entity): its outline.
+                    foreach (var polygon in map.Polygons.ToList())
+                    {
+                        items.Add(new Item { Element = map, Line = hidden ? null : new string(' ', 2 * depth) + "Polygon " + string.Join("; ", polygon.Positions.Select(p => Invariant($"{p.Latitude}, {p.Longitude}"))) });
                     }
                     break;
                 default:

@@ -12,7 +12,7 @@ namespace Xamarin.Essentials
         public static Task OpenAsync(Uri uri)
         {
             LastUri = uri;
-            Console.WriteLine($"[launcher] open {uri}");
+            Console.WriteLine($"[launcher] open {uri.OriginalString}");
             return Task.CompletedTask;
         }
     }

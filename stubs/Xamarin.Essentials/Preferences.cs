@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
@@ -69,7 +70,8 @@ namespace Xamarin.Essentials
                 var values = Values;
                 values[key] = value;
                 Directory.CreateDirectory(DataFolder);
-                File.WriteAllText(_loadedPath, JsonConvert.SerializeObject(values, Formatting.None));
+                // Written as a JObject: JsonConvert's default settings (the app's camel case) would rename the keys.
+                File.WriteAllText(_loadedPath, new JObject(values.Select(v => new JProperty(v.Key, v.Value))).ToString(Formatting.None));
             }
         }
 

@@ -530,6 +530,13 @@ namespace SmartApp.Common
             set => Preferences.Set("BadgeGuid", value.ToString());
         }
 
+        /// <summary>The host (with port, if any) that the badge's images and firmware are fetched from over FTP.</summary>
+        public string BadgeFtpHost
+        {
+            get => Preferences.Get("badge_ftp_host", "settings.badgevendor.example");
+            set => Preferences.Set("badge_ftp_host", value);
+        }
+
         public bool SMSFallback
         {
             // Defaults to true, unlike most flags here, which default to false.

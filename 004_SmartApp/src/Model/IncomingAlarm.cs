@@ -185,8 +185,8 @@ namespace SmartApp.Model
                 if (identifiedResponder.Response.HasValue)
                 {
                     // Writes the backing fields directly, but RaiseAndSetIfChanged still notifies.
-                    this.RaiseAndSetIfChanged(ref _response, identifiedResponder.Response);
-                    this.RaiseAndSetIfChanged(ref _clientResponseRegisteredOn, identifiedResponder.ClientResponseRegisteredOn);
+                    this.RaiseAndSetIfChanged(ref _response, identifiedResponder.Response, nameof(Response));
+                    this.RaiseAndSetIfChanged(ref _clientResponseRegisteredOn, identifiedResponder.ClientResponseRegisteredOn, nameof(ClientResponseRegisteredOn));
                 }
             }
 

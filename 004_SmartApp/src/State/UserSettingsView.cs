@@ -66,7 +66,6 @@ namespace SmartApp.State
             {
                 case Telrivo.TelrivoState.Connected: return Strings.telrivo_alarm_button_connected;
                 case Telrivo.TelrivoState.Scanning: return Strings.telrivo_alarm_button_scanning;
-                case Telrivo.TelrivoState.NotConnected: return Strings.telrivo_alarm_button_disconnected;
                 default:
                     // A value outside the named states reads as disconnected, but the default
                     // (zero) state falls through so the badge state decides the text.

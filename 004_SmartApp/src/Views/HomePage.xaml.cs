@@ -199,6 +199,9 @@ namespace SmartApp.Views
                         {
                             Device.BeginInvokeOnMainThread(() =>
                             {
+                                // Inserting friends while the start page is the not yet added
+                                // observer page makes Forms fall back to the first page.
+                                var startPage = CurrentPage;
                                 // add fr page
                                 if (!Children.Contains(FriendsPage))
                                 {
@@ -213,6 +216,7 @@ namespace SmartApp.Views
                                     // +2.
                                     Children.Insert(Children.IndexOf(RespondersPage) + 2, ObserverPage);
                                 }
+                                CurrentPage = startPage;
                             });
                         }
 

@@ -1137,8 +1137,8 @@ namespace SmartApp.Logic.SmartBadge
             }
 
 
-            var ki = Download.Ftp.DownloadFile("ftp://settings.badgevendor.example/rightIcons");
-            var kf = Download.Ftp.DownloadFile("ftp://settings.badgevendor.example/rightFont");
+            var ki = Download.Ftp.DownloadFile("ftp://" + _settings.BadgeFtpHost + "/rightIcons");
+            var kf = Download.Ftp.DownloadFile("ftp://" + _settings.BadgeFtpHost + "/rightFont");
             if ((kf!=null)&&(ki!=null))
             {
                 FontDownloadStart();
@@ -1165,8 +1165,8 @@ namespace SmartApp.Logic.SmartBadge
                 return;
             }
 
-            var firmwareHeader = Ftp.DownloadFile("ftp://settings.badgevendor.example/sbhead");
-            var firmware = Ftp.DownloadFile("ftp://settings.badgevendor.example/Firmware");
+            var firmwareHeader = Ftp.DownloadFile("ftp://" + _settings.BadgeFtpHost + "/sbhead");
+            var firmware = Ftp.DownloadFile("ftp://" + _settings.BadgeFtpHost + "/Firmware");
 
             if ((firmwareHeader != null) && (firmware != null))
             {
