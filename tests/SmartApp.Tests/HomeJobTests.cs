@@ -99,6 +99,7 @@ namespace SmartApp.Tests
             app.WaitForScreen("dialog Prompt");
             app.Send("answer Workshop1");
             app.WaitUntil(() => PlaceOfDave(app) == "Workshop");
+            app.WaitForScreen(s => !s.Contains("dialog Prompt"));
 
             app.Send("net off");
             app.Send("tap edit.png");
