@@ -1321,6 +1321,7 @@ namespace SmartApp.State
 			if (alarm != null)
 			{
 				Source.Remove(alarm);
+				Save();
 			}
 		}
 
