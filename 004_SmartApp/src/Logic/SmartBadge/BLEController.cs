@@ -996,8 +996,8 @@ namespace SmartApp.Logic.SmartBadge
                     {
                         lock (_messageLock)
                         {
-                            pendingMessage = _messageList[0];
-                            _messageList.RemoveAt(0);
+                            pendingMessage = _messageList.FirstOrDefault();
+                            _messageList.Remove(pendingMessage);
                         }
 
                         //Process message
