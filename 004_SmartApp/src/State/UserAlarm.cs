@@ -796,10 +796,6 @@ namespace SmartApp.State
             return 5;
         }
 
-        /// <summary>
-        /// Publishes first, then persists. A null alarm clears the stored JSON. The id is stored as
-        /// -1 when there is no alarm or the server has not assigned one yet.
-        /// </summary>
         public IObservable<Unit> AcceptAlarm(long alarmId) => SendAlarmResponse(alarmId, IncomingAlarm.AlarmResponse.Accepted);
 
         public IObservable<Unit> RejectAlarm(long alarmId) => SendAlarmResponse(alarmId, IncomingAlarm.AlarmResponse.Rejected);
@@ -834,6 +830,10 @@ namespace SmartApp.State
             }
         });
 
+        /// <summary>
+        /// Publishes first, then persists. A null alarm clears the stored JSON. The id is stored as
+        /// -1 when there is no alarm or the server has not assigned one yet.
+        /// </summary>
         public void Save(OutgoingAlarm alarm)
         {
             currentAlarm.OnNext(alarm);
