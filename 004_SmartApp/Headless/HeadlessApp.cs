@@ -8,26 +8,19 @@ using SmartApp.State;
 namespace SmartApp.Headless
 {
     /// <summary>
-    /// The start of the app, in the order the Android head ran it. Tests start the app through it too.
+    /// The start of the app, in the order the Android head ran it.
     /// </summary>
     public static class HeadlessApp
     {
-        static bool _platformReady;
-
         public static App App { get; private set; }
 
         public static App Start(string server = null)
         {
-            if (!_platformReady)
-            {
-                HeadlessPlatform.Init();
-                RxApp.MainThreadScheduler = HeadlessPlatform.MainThreadScheduler;
-                _platformReady = true;
-            }
+            HeadlessPlatform.Init();
+            RxApp.MainThreadScheduler = HeadlessPlatform.MainThreadScheduler;
             return HeadlessPlatform.RunOnMain(() =>
             {
                 App.Initialize();
-                PlatformDevices.Reset();
                 DI.Initialize(builder =>
                 {
                     PlatformDevices.Register(builder);

@@ -12,48 +12,21 @@ namespace Devices
 {
     public static class PlatformDevices
     {
-        public static LocationService Location { get; private set; }
-        public static NotificationService Notifications { get; private set; }
-        public static SoundDevice Sound { get; private set; }
-        public static LockScreen LockScreen { get; private set; }
-        public static PermissionService Permissions { get; private set; }
-        public static AlarmTimer Timer { get; private set; }
-        public static SmsSender Sms { get; private set; }
-        public static MotionActivity Motion { get; private set; }
-        public static BackgroundRefresh BackgroundRefresh { get; private set; }
-        public static AudioRecorder AudioRecording { get; private set; }
-        public static HardwareKey HwKey { get; private set; }
-        public static FallService FallService { get; private set; }
-        public static VoipService Voip { get; private set; }
-        public static Telrivo2 Telrivo2 { get; private set; }
-        public static UpdateInterval UpdateInterval { get; private set; }
-
-        static PlatformDevices()
-        {
-            Reset();
-        }
-
-        /// <summary>
-        /// Fresh devices for a new start of the app in the same process.
-        /// </summary>
-        public static void Reset()
-        {
-            Location = new LocationService();
-            Notifications = new NotificationService();
-            Sound = new SoundDevice();
-            LockScreen = new LockScreen();
-            Permissions = new PermissionService();
-            Timer = new AlarmTimer();
-            Sms = new SmsSender();
-            Motion = new MotionActivity();
-            BackgroundRefresh = new BackgroundRefresh();
-            AudioRecording = new AudioRecorder();
-            HwKey = new HardwareKey();
-            FallService = new FallService();
-            Voip = new VoipService();
-            Telrivo2 = new Telrivo2();
-            UpdateInterval = new UpdateInterval();
-        }
+        public static LocationService Location { get; } = new LocationService();
+        public static NotificationService Notifications { get; } = new NotificationService();
+        public static SoundDevice Sound { get; } = new SoundDevice();
+        public static LockScreen LockScreen { get; } = new LockScreen();
+        public static PermissionService Permissions { get; } = new PermissionService();
+        public static AlarmTimer Timer { get; } = new AlarmTimer();
+        public static SmsSender Sms { get; } = new SmsSender();
+        public static MotionActivity Motion { get; } = new MotionActivity();
+        public static BackgroundRefresh BackgroundRefresh { get; } = new BackgroundRefresh();
+        public static AudioRecorder AudioRecording { get; } = new AudioRecorder();
+        public static HardwareKey HwKey { get; } = new HardwareKey();
+        public static FallService FallService { get; } = new FallService();
+        public static VoipService Voip { get; } = new VoipService();
+        public static Telrivo2 Telrivo2 { get; } = new Telrivo2();
+        public static UpdateInterval UpdateInterval { get; } = new UpdateInterval();
 
         public static void Register(ContainerBuilder builder)
         {

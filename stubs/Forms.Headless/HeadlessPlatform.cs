@@ -24,11 +24,6 @@ namespace Forms.Headless
         /// <summary>The screen size in device-independent units, as an Android phone reports it.</summary>
         public static Size ScreenSize { get; } = new Size(360, 800);
 
-        /// <summary>The last URI given to Device.OpenUri, else null.</summary>
-        public static Uri LastOpenedUri { get; internal set; }
-
-        public static SynchronizationContext MainContext => _loop;
-
         /// <summary>An IScheduler on the main loop, for RxApp.MainThreadScheduler; it always posts, as Android's HandlerScheduler does.</summary>
         public static IScheduler MainThreadScheduler { get; private set; }
 
@@ -61,8 +56,6 @@ namespace Forms.Headless
             action();
             return true;
         });
-
-        public static Task<T> RunOnMainAsync<T>(Func<Task<T>> func) => Device.InvokeOnMainThreadAsync(func);
 
         public static Task RunOnMainAsync(Func<Task> func) => Device.InvokeOnMainThreadAsync(func);
 
@@ -148,11 +141,7 @@ namespace Forms.Headless
 
             public IIsolatedStorageFile GetUserStoreForApplication() => throw new NotSupportedException();
 
-            public void OpenUriAction(Uri uri)
-            {
-                LastOpenedUri = uri;
-                Console.WriteLine("open uri: " + uri);
-            }
+            public void OpenUriAction(Uri uri) => Console.WriteLine("open uri: " + uri);
 
             public void StartTimer(TimeSpan interval, Func<bool> callback)
             {

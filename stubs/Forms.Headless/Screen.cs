@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using System.Threading;
 using Acr.UserDialogs;
 using Xamarin.Forms;
 using Xamarin.Forms.GoogleMaps;
@@ -25,9 +24,6 @@ namespace Forms.Headless
 
         /// <summary>What a head's renderer draws of a custom view: its text and whether it looks disabled; null for none.</summary>
         public static Func<Element, (string Text, bool Disabled)?> Drawn { get; set; }
-
-        /// <summary>The innermost page shown (the top modal page or the main page, through each container's current page).</summary>
-        public static Page CurrentPage => HeadlessPlatform.RunOnMain(() => Presenter.ShownPages().LastOrDefault());
 
         /// <summary>The shown page: its title, its visible elements one a line, the open dialogs and the loading indicator.</summary>
         public static string Render() => HeadlessPlatform.RunOnMain(() =>
@@ -114,28 +110,6 @@ namespace Forms.Headless
         /// Read and change it on the main loop (HeadlessPlatform.RunOnMain).</summary>
         public static T Find<T>(string name) where T : Element
             => HeadlessPlatform.RunOnMain(() => (T)Walk(Presenter.ShownPages()).FirstOrDefault(i => i.Name == name && i.Element is T)?.Element);
-
-        /// <summary>Waits until the rendered screen satisfies the condition and returns it; throws TimeoutException with the last screen.</summary>
-        public static string WaitFor(Func<string, bool> condition, TimeSpan timeout)
-        {
-            var end = DateTime.UtcNow + timeout;
-            while (true)
-            {
-                var screen = Render();
-                if (condition(screen))
-                {
-                    return screen;
-                }
-                if (DateTime.UtcNow > end)
-                {
-                    throw new TimeoutException("the screen did not show what was awaited:\n" + screen);
-                }
-                Thread.Sleep(50);
-            }
-        }
-
-        /// <summary>Waits until the condition, run on the main loop, holds; throws TimeoutException with the last screen.</summary>
-        public static void WaitUntil(Func<bool> condition, TimeSpan timeout) => WaitFor(_ => HeadlessPlatform.RunOnMain(condition), timeout);
 
         private static Item Match(string nameOrText, Func<Item, bool> fits, string what)
         {
