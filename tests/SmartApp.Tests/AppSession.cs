@@ -2,7 +2,10 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net.Http;
+using System.Net.Http.Headers;
 using System.Text;
+using System.Text.Json.Nodes;
 using System.Threading;
 using Microsoft.AspNetCore.Builder;
 using SmartApp.Server;
@@ -22,6 +25,7 @@ namespace SmartApp.Tests
     public sealed class AppSession : IDisposable
     {
         static readonly TimeSpan Bound = TimeSpan.FromSeconds(20);
+        static readonly HttpClient Http = new HttpClient();
 
         readonly StringBuilder _output = new StringBuilder();
         Process _process;
@@ -95,6 +99,19 @@ namespace SmartApp.Tests
             _process.StandardInput.WriteLine(command);
             _process.StandardInput.Flush();
         }
+
+        /// <summary>Another seeded user's call to the server's API (password: name + "123"); returns the result.</summary>
+        public JsonNode Api(string user, HttpMethod method, string path, HttpContent content = null)
+        {
+            var login = Http.PostAsync(Url + "/api/users/login", Json($"{{\"username\":\"{user}\",\"password\":\"{user}123\"}}")).Result;
+            var request = new HttpRequestMessage(method, Url + path) { Content = content };
+            request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", (string)JsonNode.Parse(login.Content.ReadAsStringAsync().Result)["result"]["token"]);
+            var response = Http.Send(request);
+            Assert.True(response.IsSuccessStatusCode, path);
+            return JsonNode.Parse(response.Content.ReadAsStringAsync().Result)["result"];
+        }
+
+        public static StringContent Json(string json) => new StringContent(json, Encoding.UTF8, "application/json");
 
         /// <summary>Signs in on the login page as a user would, and waits for the home page.</summary>
         public void Login(string username, string password)

@@ -2,8 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Net.Http;
-using System.Net.Http.Headers;
-using System.Net.Http.Json;
 using System.Text.Json.Nodes;
 using SmartApp.Server;
 using Xunit;
@@ -22,15 +20,6 @@ namespace SmartApp.Tests
         }
 
         static double? Lat(AppSession app, string user) => Read(app, s => (double?)s.User(user).Location?["coordinates"]?["lat"]);
-
-        /// <summary>Another user's GET on the server's API.</summary>
-        static JsonNode Get(AppSession app, string user, string password, string path)
-        {
-            using var http = new HttpClient { BaseAddress = new Uri(app.Url) };
-            var login = JsonNode.Parse(http.PostAsJsonAsync("/api/users/login", new { username = user, password }).Result.Content.ReadAsStringAsync().Result);
-            http.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", (string)login["result"]["token"]);
-            return JsonNode.Parse(http.GetStringAsync(path).Result)["result"];
-        }
 
         static string Trace(AppSession app, string name, string text)
         {
@@ -51,7 +40,7 @@ namespace SmartApp.Tests
             app.Send("gps 52.2 5.2");
             app.WaitUntil(() => Lat(app, "alice") == 52.2);
             Assert.Equal(0.42, Read(app, s => s.User("alice").BatteryLevel));
-            var alice = Get(app, "bob", "bob123", "/api/alarmcircles/current")["responderUsers"].AsArray().Single(u => (int)u["id"] == 1);
+            var alice = app.Api("bob", HttpMethod.Get, "/api/alarmcircles/current")["responderUsers"].AsArray().Single(u => (int)u["id"] == 1);
             Assert.Equal(5.2, (double)alice["location"]["coordinates"]["lng"]);
 
             // Back in the foreground the tracking starts again with the loaded interval (1 s) and resends the last fix.

@@ -2,8 +2,6 @@ using System;
 using System.Diagnostics;
 using System.Linq;
 using System.Net.Http;
-using System.Net.Http.Headers;
-using System.Text;
 using System.Text.Json.Nodes;
 using SmartApp.Server;
 using SmartApp.Utility;
@@ -18,32 +16,17 @@ namespace SmartApp.Tests
     [Collection("App")]
     public class ResponderJobTests
     {
-        static readonly HttpClient Http = new HttpClient();
-
-        /// <summary>A call to the server's API as that user (password: name + "123"); returns the result.</summary>
-        static JsonNode Api(AppSession app, string user, HttpMethod method, string path, HttpContent content = null)
-        {
-            var login = Http.PostAsync(app.Url + "/api/users/login", Json($"{{\"username\":\"{user}\",\"password\":\"{user}123\"}}")).Result;
-            var request = new HttpRequestMessage(method, app.Url + path) { Content = content };
-            request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", (string)JsonNode.Parse(login.Content.ReadAsStringAsync().Result)["result"]["token"]);
-            var response = Http.Send(request);
-            Assert.True(response.IsSuccessStatusCode, path);
-            return JsonNode.Parse(response.Content.ReadAsStringAsync().Result)["result"];
-        }
-
-        static StringContent Json(string json) => new StringContent(json, Encoding.UTF8, "application/json");
-
         static long Now => DateTimeOffset.UtcNow.ToUnixTimeSeconds();
 
         /// <summary>The user's app raises an emergency alarm: the SyncActorAlarm body an OutgoingAlarm serializes to.</summary>
         static long Raise(AppSession app, string user, string resolveType = "noConfirmation") =>
-            (long)Api(app, user, HttpMethod.Put, "/api/alarms/SyncActorAlarm", Json(
+            (long)app.Api(user, HttpMethod.Put, "/api/alarms/SyncActorAlarm", AppSession.Json(
                 $"{{\"UniqueAlarmIdentifier\":\"{Guid.NewGuid()}\",\"Type\":\"emergency\",\"State\":\"active\",\"ResolveType\":\"{resolveType}\"," +
                 $"\"ClientAlarmCreatedOn\":{Now},\"ResolveSentToServer\":false,\"ToEmergencySentToServer\":false,\"SendBySMS\":false,\"ResolveSendBySMS\":false," +
                 "\"Location\":{\"coordinates\":{\"lat\":52.093,\"lng\":5.118},\"speed\":0}}"))["id"];
 
         static void Resolve(AppSession app, string user, long id) =>
-            Api(app, user, HttpMethod.Put, "/api/alarms/SyncActorAlarm", Json($"{{\"Id\":{id},\"Type\":\"emergency\",\"State\":\"resolved\",\"ClientResolvedOn\":{Now}}}"));
+            app.Api(user, HttpMethod.Put, "/api/alarms/SyncActorAlarm", AppSession.Json($"{{\"Id\":{id},\"Type\":\"emergency\",\"State\":\"resolved\",\"ClientResolvedOn\":{Now}}}"));
 
         /// <summary>The server's alert to alice of that alarm.</summary>
         static JsonObject AlertOf(AppSession app, long alarmId)
@@ -218,7 +201,7 @@ namespace SmartApp.Tests
             foreach (var size in new[] { 100, 200 })
             {
                 var form = new MultipartFormDataContent { { new ByteArrayContent(new byte[size]), "file", "file" } };
-                Api(app, "dave", HttpMethod.Put, $"/api/alarms/{id}/audio", form);
+                app.Api("dave", HttpMethod.Put, $"/api/alarms/{id}/audio", form);
             }
             app.Login("alice", "alice123");
             Open(app, id, "Dave");
@@ -295,7 +278,7 @@ namespace SmartApp.Tests
             app.WaitForScreen(s => PinOf(s, "Carol").Contains("pin_active"));
 
             var watch = Stopwatch.StartNew();
-            Api(app, "carol", HttpMethod.Put, "/api/alarms/syncresponderalarm", Json($"{{\"Id\":{id},\"Response\":1,\"ClientResponseRegisteredOn\":{Now}}}"));
+            app.Api("carol", HttpMethod.Put, "/api/alarms/syncresponderalarm", AppSession.Json($"{{\"Id\":{id},\"Response\":1,\"ClientResponseRegisteredOn\":{Now}}}"));
             app.WaitForScreen(s => PinOf(s, "Carol").Contains("pin_responder"));
             Assert.True(watch.Elapsed < TimeSpan.FromSeconds(10), watch.Elapsed.ToString());
 
