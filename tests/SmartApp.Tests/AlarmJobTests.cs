@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Text.Json;
 using System.Text.Json.Nodes;
 using Xunit;
 
@@ -19,19 +18,6 @@ namespace SmartApp.Tests
             {
                 var alarm = app.State.Alarms.LastOrDefault(a => a.ActorId == 1);
                 return alarm == null ? "" : alarm.Type + " " + alarm.State;
-            }
-        }
-
-        /// <summary>A value the app keeps in its preferences file ("" while unset or being written).</summary>
-        static string Preference(AppSession app, string key)
-        {
-            try
-            {
-                return JsonNode.Parse(File.ReadAllText(Path.Combine(app.DataFolder, "preferences.json")))[key]?.ToString() ?? "";
-            }
-            catch (Exception e) when (e is IOException || e is JsonException)
-            {
-                return "";
             }
         }
 
@@ -59,7 +45,7 @@ namespace SmartApp.Tests
                 app.Login("alice", "alice123");
                 app.Send("gps 52.1 5.12");
                 app.WaitForOutput("[gps]");
-                app.WaitUntil(() => preference == null || Preference(app, preference) == value);
+                app.WaitUntil(() => preference == null || app.Preference(preference) == value);
                 return app;
             }
             catch
@@ -173,12 +159,12 @@ namespace SmartApp.Tests
             app.Send("net off");
             app.Send("slide right");
             app.WaitForScreen(s => AppSession.Line(s, "#SliderRight").EndsWith("\"Slide to end the emergency alarm\""));
-            app.WaitUntil(() => Preference(app, "buffer_messages").Contains("\"type\":\"alarm\""));
+            app.WaitUntil(() => app.Preference("buffer_messages").Contains("\"type\":\"alarm\""));
             Assert.Equal("", Alarm(app));
 
             app.Send("net on");
             app.WaitUntil(() => Alarm(app) == "emergency active");
-            app.WaitUntil(() => !Preference(app, "buffer_messages").Contains("\"type\":\"alarm\""));
+            app.WaitUntil(() => !app.Preference("buffer_messages").Contains("\"type\":\"alarm\""));
         }
 
         [Fact]

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Text;
+using System.Text.Json;
 using System.Text.Json.Nodes;
 using System.Threading;
 using Microsoft.AspNetCore.Builder;
@@ -122,6 +123,19 @@ namespace SmartApp.Tests
             WaitForScreen(s => Line(s, "#LoginButton").Length > 0 && !Line(s, "#LoginButton").Contains("disabled"));
             Send("tap LoginButton");
             WaitForScreen("page: RootPage");
+        }
+
+        /// <summary>A value the app keeps in its preferences file ("" while unset or being written).</summary>
+        public string Preference(string key)
+        {
+            try
+            {
+                return JsonNode.Parse(File.ReadAllText(Path.Combine(DataFolder, "preferences.json")))[key]?.ToString() ?? "";
+            }
+            catch (Exception e) when (e is IOException || e is JsonException)
+            {
+                return "";
+            }
         }
 
         /// <summary>The screen's line of the element with that x:Name (given with its #).</summary>

@@ -120,7 +120,7 @@ namespace SmartApp.Tests
             app.Send("slide right");
             app.WaitForScreen("\"Slide to end the emergency alarm\"");
             // The alerts are saved 5 s after their last change.
-            app.WaitUntil(() => app.Output.IndexOf("ALERTS: Save alerts", app.Output.IndexOf("USERALARM: Create")) > 0);
+            app.WaitUntil(() => app.Preference("alerts").Contains("\"outgoing\":true"));
             Assert.Null(Read(app, s => s.ActiveAlarm(1)));
 
             app.Restart();

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text.RegularExpressions;
-using Newtonsoft.Json.Linq;
 using SmartApp.Server;
 using Xunit;
 
@@ -30,7 +29,7 @@ namespace SmartApp.Tests
         }
 
         static Guid StoredBadge(AppSession app) =>
-            Guid.Parse((string)JObject.Parse(File.ReadAllText(Path.Combine(app.DataFolder, "preferences.json")))["BadgeGuid"]);
+            Guid.Parse(app.Preference("BadgeGuid"));
 
         /// <summary>Sends the command and waits until the badge writes this line after it.</summary>
         static void SendAndAwait(AppSession app, string command, string badgeLine)

@@ -1,6 +1,4 @@
-using System.IO;
 using System.Linq;
-using System.Text.Json.Nodes;
 using System.Text.RegularExpressions;
 using System.Threading;
 using Xunit;
@@ -31,7 +29,7 @@ namespace SmartApp.Tests
             app.Send("tap LoginButton");
             screen = app.WaitForScreen("page: RootPage > HomePage > RespondersPage");
             Assert.Contains("#Header", screen);
-            var deviceToken = (string)JsonNode.Parse(File.ReadAllText(Path.Combine(app.DataFolder, "preferences.json")))["device_token"];
+            var deviceToken = app.Preference("device_token");
             lock (app.State)
             {
                 Assert.Equal(deviceToken, app.State.User("alice").DeviceToken);
