@@ -34,6 +34,10 @@ namespace SmartApp.Headless
             ConsoleScreen.AddCommand("beacon", args => DratezaSdk.Range(args[0], Number(args[1])));
             ConsoleScreen.AddCommand("net", args => Network(args[0] == "on"));
             ConsoleScreen.AddCommand("deny", args => Deny(args[0]));
+            ConsoleScreen.AddCommand("voip", args =>
+            {
+                if (args[0] == "join") PlatformDevices.Voip.Engine.Join(); else PlatformDevices.Voip.Engine.Leave();
+            });
             ConsoleScreen.AddCommand("mic", args => PlatformDevices.AudioRecording.FilePath = args[0]);
             Screen.Drawn = e => e is AlarmSlider slider ? SliderNative.For(slider).Drawn : null;
             ConsoleScreen.AddCommand("state", args => HeadlessPlatform.RunOnMain(() => SmartApp.State.BackgroundState.currentState.OnNext(args[0] == "background" ? EBackgroundState.Background : EBackgroundState.Foreground)));

@@ -1,5 +1,6 @@
 // Stand-in for the phone's VoIP service and Agora engine (ILocalVoip, ILocalAgoraRtcEngine):
-// session calls are recorded; join, leave and status events come only from a test or the console.
+// session calls are recorded; starting a session reports Connecting, then Connected, and stopping it
+// reports Disconnected, as the engine does; the other party's join and leave come from a test or the console.
 using System;
 using System.Collections.Generic;
 using SmartApp.State;
@@ -16,9 +17,18 @@ namespace Devices
         // This platform reports no phone calls.
         public event EventHandler<CallInfoEventArgs> CallInfoChanged { add { } remove { } }
 
-        public void StartAgoraSession(string handle, bool useSpeaker) => Record($"start {handle}{(useSpeaker ? " speaker" : "")}");
+        public void StartAgoraSession(string handle, bool useSpeaker)
+        {
+            Record($"start {handle}{(useSpeaker ? " speaker" : "")}");
+            Engine.SetStatus(Voip.VoipConnectionState.Connecting);
+            Engine.SetStatus(Voip.VoipConnectionState.Connected);
+        }
 
-        public void StopAgoraSession(string handle) => Record($"stop {handle}");
+        public void StopAgoraSession(string handle)
+        {
+            Record($"stop {handle}");
+            Engine.SetStatus(Voip.VoipConnectionState.Disconnected);
+        }
 
         public void SetHoldAgoraSession(string handle, bool hold) => Record($"{(hold ? "hold" : "resume")} {handle}");
 

@@ -232,6 +232,10 @@ namespace SmartApp.Tests
                 var start = app.State.Records.Single(r => r.Kind == "voip/start");
                 Assert.Equal((1, 4, session), (start.UserId, (int)start.Body["userId"], (string)start.Body["session"]));
             }
+            app.WaitForScreen("\"button_call_end\"");
+            app.Send("tap button_call_end");
+            app.WaitForOutput("[voip] stop " + session);
+            app.WaitForScreen("\"button_call\"");
 
             app.Send("back");
             app.WaitForScreen("> HomePage >");
