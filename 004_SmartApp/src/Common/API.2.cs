@@ -270,13 +270,14 @@ namespace SmartApp.Common {
         }
 
         public async Task<byte[]> DownloadAlarmAudio(long alarmId, int audioIndex, CancellationToken cancellationToken) {
-            // The status code is not checked before the body is read, so an error response body is
-            // returned as if it were audio bytes. A 403 still triggers the server logout inside
-            // DoRawRequest.
+            // A non-success status throws ApiResponseException before the body is read. A 403 also
+            // triggers the server logout inside DoRawRequest.
             var result = await DoRawRequest(new HttpRequestMessage {
                 Method = HttpMethod.Get,
                 RequestUri = new Uri($"{Host}/api/alarms/{alarmId}/audio/{audioIndex}.mp4")
             }, cancellationToken);
+            if (!result.IsSuccessStatusCode)
+                throw new ApiResponseException($"Invalid status code: {result.StatusCode}") { StatusCode = result.StatusCode };
             return await result.Content.ReadAsByteArrayAsync();
         }
 
@@ -384,7 +385,7 @@ namespace SmartApp.Common {
                     jobject = JObject.Parse(str);
                     // An integer error.code in the body takes priority over the HTTP status. Code
                     // 0 or a missing code falls through and uses response.StatusCode.
-                    if (jobject["error"]["code"] is JToken code && code.Type == JTokenType.Integer && (int)code != 0) {
+                    if (jobject["error"]?["code"] is JToken code && code.Type == JTokenType.Integer && (int)code != 0) {
                         throw new ApiResponseException($"Invalid status code: {(int)code}") { StatusCode = (HttpStatusCode)(int)code };
                     }
                     throw new ApiResponseException($"Invalid status code: {response.StatusCode}") { StatusCode = response.StatusCode };
