@@ -25,8 +25,8 @@ namespace SmartApp.Common
         }
 
         /// <summary>
-        /// A plain list with no locking: adding or removing a subscriber while OnMessageReceived is
-        /// looping makes foreach throw.
+        /// A plain list with no locking: OnMessageReceived loops over a copy, so subscribers may be
+        /// added or removed while it is looping.
         /// </summary>
         private readonly IList<IMessageListener> listeners = new List<IMessageListener>();
         public void AddSubscriber(IMessageListener listener)
@@ -58,7 +58,7 @@ namespace SmartApp.Common
 
                 // Listeners run one after another in the order they were added; if one throws, the
                 // rest are skipped.
-                foreach (var listener in listeners)
+                foreach (var listener in new List<IMessageListener>(listeners))
                 {
                     await listener.OnMessage(type, data, notificationPresentationOptions);
                 }
