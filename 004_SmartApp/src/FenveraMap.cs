@@ -66,7 +66,7 @@ namespace SmartApp
             null,
             BindingMode.TwoWay,
             null,
-            null,
+            (bindable, oldValue, newValue) => (bindable as FenveraMap)?.UpdateDratezaHighlightedEntity(),
             null,
             null
         );
@@ -115,7 +115,7 @@ namespace SmartApp
             null,
             BindingMode.TwoWay,
             null,
-            null,
+            (bindable, oldValue, newValue) => (bindable as FenveraMap)?.UpdateDratezaHighlightedEntity(),
             null,
             null
         );
