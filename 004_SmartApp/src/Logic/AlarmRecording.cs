@@ -105,14 +105,15 @@ namespace SmartApp.Logic
                         // The source cancels itself after the maximum duration, which is read from
                         // settings in seconds.
                         CurrentRecording = new CancellationTokenSource(maximumAudioRecordDuration);
+                        var recordingToken = CurrentRecording.Token;
                         TaskEx.FailFastOnException(Task.Run(async () =>
                         {
                             try
                             {
-                                // The lambda reads CurrentRecording when it runs, not when it is
-                                // created. A later assignment to the field can change which token
-                                // it picks up.
-                                await SaveRecording(userAlarm.GetActiveAlarm.Id.Value, CurrentRecording.Token);
+                                // The token is taken from CurrentRecording before the task is
+                                // queued, so a later assignment to the field does not change
+                                // which token it uses.
+                                await SaveRecording(userAlarm.GetActiveAlarm.Id.Value, recordingToken);
                             }
                             catch (AudioRecordingException e)
                             {
