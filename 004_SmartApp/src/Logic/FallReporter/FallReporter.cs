@@ -52,7 +52,7 @@ namespace SmartApp.Logic.FallReporter
         private void Detector_Accepted(object sender, EventArgs e)
         {
             Logger.D("FALL_DETECTION", "Detected");
-            Detector.Terminate();
+            Terminate();
             FallAccepted?.Invoke(this, e);
         }
     }
