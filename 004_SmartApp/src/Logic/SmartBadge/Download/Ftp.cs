@@ -54,13 +54,13 @@ namespace SmartApp.Logic.SmartBadge.Download
             readonly Regex regex = new Regex(@"\d*", RegexOptions.Compiled | RegexOptions.CultureInvariant);
             public int Compare(string x, string y)
             {
-                // Only x is checked, so the order depends on which side holds the non-".sb" name.
-                if (!x.Contains(".sb"))
+                // A name without ".sb" sorts after a name with it, whichever side holds it.
+                if (x.Contains(".sb") != y.Contains(".sb"))
                 {
-                    return 1;
+                    return x.Contains(".sb") ? -1 : 1;
                 }
-                // Names whose leading digits match, or that have no leading number, compare as 0,
-                // and SortedDictionary then treats them as the same key.
+                // Names whose leading digits match, or that have no leading number, are ordered
+                // by ordinal comparison of the whole name.
                 if (int.TryParse(regex.Match(x).ToString(), out int paddedX) && int.TryParse(regex.Match(y).ToString(), out int paddedY) && paddedX > paddedY)
                 {
                     return 1;
@@ -69,7 +69,7 @@ namespace SmartApp.Logic.SmartBadge.Download
                 {
                     return -1;
                 }
-                return 0;
+                return string.CompareOrdinal(x, y);
             }
         }
 
