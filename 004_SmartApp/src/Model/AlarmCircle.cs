@@ -74,8 +74,7 @@ namespace SmartApp.Model
         }
 
         /// <summary>
-        /// ResponderList is appended to, not cleared, so repeated updates pile up entries in the
-        /// list, while the cache keeps one per Id.
+        /// ResponderList is rebuilt from the new responders, and the cache is made to match it by Id.
         /// </summary>
         public void UpdateFromJson(JSON.AlarmCircle json)
         {
@@ -84,6 +83,7 @@ namespace SmartApp.Model
 
             if (_responders != null && json.Responders != null)
             {
+                ResponderList.Clear();
                 foreach (var responder in json.Responders)
                 {
                     var user = new User();
@@ -91,7 +91,7 @@ namespace SmartApp.Model
                     ResponderList.Add(user);
                 }
 
-                _responders.AddOrUpdate(ResponderList);
+                SetResponders(ResponderList);
             }
         }
 
