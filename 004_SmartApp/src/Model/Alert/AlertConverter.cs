@@ -76,13 +76,19 @@ namespace SmartApp.Model.Alert
 
         private R ReadAlert<R>(JObject json, JsonSerializer serializer) where R : Alert
         {
-            // This flag lives on the instance and is not reset in a finally block. If ToObject
-            // throws, CanRead stays false for this converter instance.
+            // This flag lives on the instance and is reset in a finally block, so CanRead
+            // returns to true even if ToObject throws.
             _canRead = false;
-            var res = json.ToObject<R>(serializer);
-            res.Json = json;
-            _canRead = true;
-            return res;
+            try
+            {
+                var res = json.ToObject<R>(serializer);
+                res.Json = json;
+                return res;
+            }
+            finally
+            {
+                _canRead = true;
+            }
         }
 
 
