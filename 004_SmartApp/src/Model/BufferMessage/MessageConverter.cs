@@ -117,12 +117,18 @@ namespace SmartApp.Model.BufferMessage
         private R ReadMessage<R>(JObject json, JsonSerializer serializer) where R : BufferMessage
         {
             _canRead = false;
-            // With CanRead false, Json.NET uses its default object handling for R instead of
-            // calling ReadJson again.
-            var instance = json.ToObject<R>(serializer);
-            instance.Json = json;
-            _canRead = true;
-            return instance;
+            try
+            {
+                // With CanRead false, Json.NET uses its default object handling for R instead of
+                // calling ReadJson again.
+                var instance = json.ToObject<R>(serializer);
+                instance.Json = json;
+                return instance;
+            }
+            finally
+            {
+                _canRead = true;
+            }
         }
 
         /// <summary>
