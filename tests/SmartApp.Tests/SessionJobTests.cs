@@ -51,6 +51,7 @@ namespace SmartApp.Tests
         {
             using var app = new AppSession();
             app.Login("alice", "alice123");
+            app.WaitUntil(() => app.Preference("active_alarm_circle") != "");
             app.Send("tap hamburger");
             app.WaitForScreen("page: RootPage > MenuPage");
             app.Send("tap Help");
@@ -63,6 +64,8 @@ namespace SmartApp.Tests
             {
                 Assert.DoesNotContain(app.State.Tokens.Values, id => id == app.State.User("alice").Id);
             }
+            // The removed circle is not kept for the next start.
+            app.WaitUntil(() => app.Preference("device_token") != "" && app.Preference("active_alarm_circle") == "");
         }
 
         [Fact]

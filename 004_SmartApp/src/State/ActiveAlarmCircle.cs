@@ -173,6 +173,7 @@ namespace SmartApp.State
         {
             // Clears the circle first, then empties the collections that belong to it.
             _activeAlarmCircle.OnNext(null);
+            settings.ActiveCircle = null;
             _responders.RemoveAllItems();
             _friends.RemoveAllItems();
             _observers.RemoveAllItems();
