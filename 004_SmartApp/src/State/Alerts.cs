@@ -223,9 +223,9 @@ namespace SmartApp.State
                     // lock screen.
                     if (alert is IncomingAlarmAlert incomingAlarm && incomingAlarm.State == AlarmState.Active && incomingAlarm.SubjectId != _userSession.Value.UserId)
                     {
-                        // lockScreen is an optional constructor argument, so this call needs a
-                        // lock screen to have been supplied.
-                        lockScreen.ShowLockScreen(alert.Id.Value);
+                        // lockScreen is an optional constructor argument, so this call is skipped
+                        // when no lock screen was supplied.
+                        lockScreen?.ShowLockScreen(alert.Id.Value);
                     }
                 }
 
