@@ -139,6 +139,15 @@ namespace SmartApp.Tests
                 Assert.Equal("hq-0-01", (string)beacon["entityId"]);
                 Assert.Equal("hq", (string)beacon["mapId"]);
             }
+
+            // Ten new sightings fill the kept scans: floor 1 is first seen far off but has the nearest reading.
+            foreach (var sighting in new[] { "B-101 15", "B-002 5", "B-002 5", "B-002 5", "B-002 5", "B-101 1", "B-101 1", "B-101 1", "B-101 1", "B-101 1" })
+            {
+                ranged = Count(app.Output, "DRATEZA: current floor");
+                app.Send("beacon " + sighting);
+                app.WaitUntil(() => Count(app.Output, "DRATEZA: current floor") > ranged);
+            }
+            app.WaitUntil(() => { lock (app.State) { return (string)app.State.User(dave).Location?["drateza"]?["beaconCode"] == "B-101"; } });
         }
 
         [Fact]

@@ -63,14 +63,15 @@ namespace SmartApp.State
             {
                 if (scannerShouldBeRunning)
                 {
+                    var cts = new CancellationTokenSource();
+                    scannerCts = cts;
                     Task.Run(async () =>
                     {
                         var location = await _locationTracker.GetLastKnownLocation();
-                        scannerCts = new CancellationTokenSource();
                         try
                         {
                             Logger.D("DRATEZA", "Start scanning for beacons");
-                            await ScanForBeacons(location?.Coordinates, scannerCts.Token);
+                            await ScanForBeacons(location?.Coordinates, cts.Token);
                         }
                         catch (OperationCanceledException)
                         {
@@ -305,9 +306,8 @@ namespace SmartApp.State
             Dictionary<int, double> probabilitiesByDistance = new Dictionary<int, double>();
             foreach (int floor in beaconsGroupedByFloor.Keys.ToList())
             {
-                // Only the first reading recorded for each floor is scored, and it is taken in the
-                // order the readings were gathered, not by distance.
-                var currentBeacon = beaconsGroupedByFloor[floor].ElementAt(0);
+                // Only the nearest reading recorded for each floor is scored.
+                var currentBeacon = beaconsGroupedByFloor[floor].OrderBy(rangedBeacon => rangedBeacon.Distance).First();
                 double distanceForCurrentFloor = CalculateDistancePercentage(currentBeacon);
                 distanceOverAllFloors += distanceForCurrentFloor;
                 probabilitiesByDistance.Add(floor, distanceForCurrentFloor);
