@@ -74,7 +74,7 @@ namespace SmartApp.State
 					// about 10 ticks pass; it stays cold until UpdateAlarmFrequently connects it.
 					indoorUpdate = Observable.Interval( TimeSpan.FromSeconds( 2 ) ).Do( async l =>
 							{
-								foreach( var alarm in All().Where( a => a.Id == frequentlyUpdatedAlarm && a.Actor.Location?.Drateza?.BeaconCode != null ) )
+								foreach( var alarm in All().Where( a => a.Id == frequentlyUpdatedAlarm && a.Actor.Location?.Drateza?.BeaconCode == null ) )
 								{
 									await SaveIncomingAlarmById( alarm.Id );
 								}
