@@ -98,6 +98,10 @@ namespace SmartApp.State
                                 // not from the time that was left before the restart.
                                 CreatePreAlarm(outGoingAlarm, GetPreAlarmTime(outGoingAlarm.Type), _cts.Token);
                             }
+                            else if (outGoingAlarm.State != AlarmState.Resolved && outGoingAlarm.ToEmergencyAlertId != null && !outGoingAlarm.ToEmergencySentToServer)
+                            {
+                                SendToEmergencyAlarm(outGoingAlarm, _cts.Token);
+                            }
                             else if (outGoingAlarm.State != AlarmState.Resolved && !outGoingAlarm.CreateSentToServer)
                             {
                                 SendCreateAlarm(outGoingAlarm, _cts.Token);
@@ -631,10 +635,11 @@ namespace SmartApp.State
                     }
                 }
 
-                // This runs whenever the loop ends, whether the send succeeded or was cancelled.
+                // This runs only when the send succeeded and this alarm is still the current one.
                 // It clears both the stored and the published alarm, so after a resolve nothing is
                 // left to restore.
-                Save(null);
+                if (alarm.ResolveSentToServer && !ct.IsCancellationRequested && currentAlarm.Value == alarm)
+                    Save(null);
             }, ct);
         }
 
