@@ -301,6 +301,7 @@ namespace SmartApp.State
                 if (_sessionState.Value != ESessionState.SignedOut)
                 {
                     await Logout();
+                    SetLogout();
                 }
 
                 _settings.ServerEnvironment = newEnvironment.Value;
