@@ -64,6 +64,7 @@ namespace SmartApp.Utility {
             return Observable.Create<T>(observer => {
                 var disposables = new CompositeDisposable();
                 var currentIsCompleted = true;
+                var sourceIsCompleted = false;
                 source
                     .Subscribe(inner => {
                         if (currentIsCompleted) {
@@ -75,8 +76,17 @@ namespace SmartApp.Utility {
                                         // next inner stream is accepted after any of them.
                                         currentIsCompleted = true;
                                     })
-                                .Subscribe(observer.OnNext, observer.OnError)
+                                .Subscribe(observer.OnNext, observer.OnError, () => {
+                                    if (sourceIsCompleted) {
+                                        observer.OnCompleted();
+                                    }
+                                })
                                 .DisposeWith(disposables);
+                        }
+                    }, () => {
+                        sourceIsCompleted = true;
+                        if (currentIsCompleted) {
+                            observer.OnCompleted();
                         }
                     })
                     .DisposeWith(disposables);
