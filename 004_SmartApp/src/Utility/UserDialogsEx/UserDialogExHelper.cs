@@ -14,10 +14,10 @@ namespace SmartApp.Utility.UserDialogsEx
     public class UserDialogExHelper : IDisposable
     {
         /// <summary>
-        /// Static, so registering a second helper replaces the stored subscription and the earlier
-        /// one can no longer be disposed through this field.
+        /// Per instance, so each helper keeps its own subscription and can dispose it through this
+        /// field.
         /// </summary>
-        private static IDisposable _backgroundStateDisposable;
+        private IDisposable _backgroundStateDisposable;
 
         private IBackgroundState _backgroundState;
 
