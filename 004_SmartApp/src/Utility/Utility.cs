@@ -79,8 +79,8 @@ namespace SmartApp.Utility {
         }
 
         public static string DateTimeToString(this DateTimeOffset time) {
-            // Compares the offset's own date, not the local date, with today's local date.
-            var today = time.Date;
+            // Compares the local date of the time with today's local date.
+            var today = time.LocalDateTime.Date;
             if (today.Equals(System.DateTime.Now.Date)) {
                 return time.ToLocalTime().ToString(CultureInfo.CurrentCulture.DateTimeFormat.ShortTimePattern);
             }
@@ -97,10 +97,10 @@ namespace SmartApp.Utility {
         }
 
         public static void OpenUri(Uri uri, string messageOnError) {
-            Device.InvokeOnMainThreadAsync(() => {
+            Device.InvokeOnMainThreadAsync(async () => {
                 try {
                     // Attempt to open the URI
-                    Launcher.OpenAsync(uri);
+                    await Launcher.OpenAsync(uri);
                 }
                 catch (Exception) {
                     // Could not open the URI
@@ -115,10 +115,10 @@ namespace SmartApp.Utility {
 
         public static async Task<bool> OpenUriCheckReachable(Uri uri) {
             await UserDialogs.Instance.ShowLoadingSpinner();
-            // Short pause so the spinner can appear before the blocking reachability check.
+            // Short pause so the spinner can appear before the reachability check.
             await Task.Delay(TimeSpan.FromMilliseconds(100));
-            // Blocks the calling thread for up to five seconds.
-            var reachable = IsUrlReachable(uri);
+            // Runs on the thread pool and may take up to five seconds.
+            var reachable = await Task.Run(() => IsUrlReachable(uri));
             UserDialogs.Instance.HideLoadingSpinner();
             if (reachable) {
                 OpenUri(uri);
