@@ -39,14 +39,14 @@ namespace SmartApp.Views
                         // ACK/REJECT
                         RejectButton.Events().Clicked
                             .Select(_ => true)
-                            .InvokeCommand(ViewModel, x => x.RejectAlarm)
+                            .InvokeCommand((SmartApp.ViewModels.IAlarmPageViewModel)ViewModel, x => x.RejectAlarm)
                             .DisposeWith(disposables);
 
                         // The clicked value is mapped to true before invoking, because the command
                         // takes that bool as its parameter.
                         AcceptButton.Events().Clicked
                             .Select(_ => true)
-                            .InvokeCommand(ViewModel, x => x.AcceptAlarm)
+                            .InvokeCommand((SmartApp.ViewModels.IAlarmPageViewModel)ViewModel, x => x.AcceptAlarm)
                             .DisposeWith(disposables);
                     });
         }
