@@ -103,7 +103,7 @@ namespace SmartApp.Views
                                 });
                                 return;
                             }
-                            ZoomAndSelectUser(user);
+                            Device.BeginInvokeOnMainThread(() => ZoomAndSelectUser(user));
                         }
                     }
                     catch (ApiException e)
@@ -113,7 +113,7 @@ namespace SmartApp.Views
                 }
                 else
                 {
-                    ZoomAndSelectUser(user);
+                    Device.BeginInvokeOnMainThread(() => ZoomAndSelectUser(user));
                 }
 
             });
