@@ -115,11 +115,15 @@ namespace SmartApp.Views
             if (ActivePage.CurrentActivePage == EContentPage.FriendsPage
                 && Friends.CurrentlyHasFriends())
             {
+                FriendsPage.Activatable.Activate();
+                Children.Insert(Children.IndexOf(RespondersPage) + 1, FriendsPage);
                 CurrentPage = FriendsPage;
             }
             else if (ActivePage.CurrentActivePage == EContentPage.ObserverPage
                      && Observer.CurrentlyHasObservers())
             {
+                ObserverPage.Activatable.Activate();
+                Children.Insert(Children.IndexOf(RespondersPage) + 1, ObserverPage);
                 CurrentPage = ObserverPage;
             }
             else if (ActivePage.CurrentActivePage == EContentPage.InboxPage)
@@ -143,7 +147,7 @@ namespace SmartApp.Views
 
                 // The page set is changed as a side effect inside the selector, once both flags
                 // have a value; the returned true carries no data.
-                Observer.HasObserverMembers.CombineLatest<bool, bool, bool>(
+                disposables.Add(Observer.HasObserverMembers.CombineLatest<bool, bool, bool>(
                     Friends.HasFriends,
                     (hasObserverMembers, hasFriends) =>
                     {
@@ -224,20 +228,21 @@ namespace SmartApp.Views
                     })
                     .DistinctUntilChanged()
                     .ObserveOn(RxApp.MainThreadScheduler)
-                    .Subscribe();
+                    .Subscribe());
 
                 // On iOS, appearing and disappearing are sent by hand to the old and new page on
                 // each page change.
                 if (Device.RuntimePlatform == Device.iOS)
                 {
                     ContentPage previousPage = Children[0];
-                    CurrentPageChanged += (sender, e) =>
+                    EventHandler pageChanged = (sender, e) =>
                     {
                         previousPage.SendDisappearing();
                         CurrentPage.SendAppearing();
                         previousPage = CurrentPage;
                     };
-                    disposables.Add(Disposable.Create(() => { }));
+                    CurrentPageChanged += pageChanged;
+                    disposables.Add(Disposable.Create(() => CurrentPageChanged -= pageChanged));
                 }
             };
         }
