@@ -111,7 +111,11 @@ namespace SmartApp.Views
                     .Do(change =>
                     {
                         // mostRecentAdd is null when a change set holds no additions.
-                        var mostRecentAdd = change.FirstOrDefault(c => c.Reason == ChangeReason.Add);
+                        var mostRecentAdd = change.Where(c => c.Reason == ChangeReason.Add).Select(c => c.Current).FirstOrDefault();
+                        if (mostRecentAdd == null)
+                        {
+                            return;
+                        }
                         Device.BeginInvokeOnMainThread(() =>
                         {
                             alertsListView.ScrollTo(mostRecentAdd, ScrollToPosition.Start, false);
