@@ -116,7 +116,7 @@ namespace SmartApp.Views
                                 });
                                 return;
                             }
-                            ZoomAndSelectUser(user);
+                            Device.BeginInvokeOnMainThread(() => ZoomAndSelectUser(user));
                         }
                     }
                     catch (ApiException ex)
@@ -126,7 +126,7 @@ namespace SmartApp.Views
                 }
                 else
                 {
-                    ZoomAndSelectUser(user);
+                    Device.BeginInvokeOnMainThread(() => ZoomAndSelectUser(user));
                 }
             });
 
