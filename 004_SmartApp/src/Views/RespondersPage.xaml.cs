@@ -182,7 +182,7 @@ namespace SmartApp.Views
 								return;
 							}
 
-							ZoomAndSelectUser(user);
+							Device.BeginInvokeOnMainThread(() => ZoomAndSelectUser(user));
 						}
 					}
 					catch (ApiResponseException e)
@@ -192,7 +192,7 @@ namespace SmartApp.Views
 				}
 				else
 				{
-					ZoomAndSelectUser(user);
+					Device.BeginInvokeOnMainThread(() => ZoomAndSelectUser(user));
 				}
 			});
 		}
