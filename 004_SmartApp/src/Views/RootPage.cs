@@ -103,6 +103,7 @@ namespace SmartApp.Views
 
 		HashSet<WeakReference> PagesLayouted = new HashSet<WeakReference>();
 		bool firstTimeLayout = true;
+		double lastLayoutWidth, lastLayoutHeight;
 
 		protected override void LayoutChildren(double x, double y, double width, double height)
 		{
@@ -113,17 +114,20 @@ namespace SmartApp.Views
 				// pages are pushed and popped.
 				PagesLayouted.RemoveWhere(wr => !wr.IsAlive);
 
-				if (firstTimeLayout)
+				if (firstTimeLayout || Width != lastLayoutWidth || Height != lastLayoutHeight)
 				{
 					firstTimeLayout = false;
-					// Header and footer get fixed bounds on the first layout only. With
+					lastLayoutWidth = Width;
+					lastLayoutHeight = Height;
+					PagesLayouted.Clear();
+					// Header and footer get fixed bounds on the first layout and whenever the size changes. With
 					// HeaderHeight 60 and FooterHeight 120, a page on an 800-high screen gets 620.
 					Xamarin.Forms.Layout.LayoutChildIntoBoundingRegion(Header, new Rectangle(0, 0, Width, HeaderHeight));
 					Xamarin.Forms.Layout.LayoutChildIntoBoundingRegion(Footer, new Rectangle(0, Height - FooterHeight, Width, FooterHeight));
 				}
                 
 				// Android only: starts at index 2, skipping the first two logical children. Each
-				// page is placed once, in the band between header and footer, tracked by a weak
+				// page is placed once per size, in the band between header and footer, tracked by a weak
 				// reference so closed pages can be collected.
 				for (int i = 2; i < LogicalChildren.Count; i++)
 				{
