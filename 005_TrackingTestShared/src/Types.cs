@@ -127,6 +127,7 @@ namespace TrackingTest.Shared
             // The current user is stamped on every event before serializing, overriding whatever
             // was stored.
             events.ToList().ForEach(e => e.User = User);
+            var sent = new HashSet<Event>(events);
             var client = new HttpClient();
             var content = new StringContent(JSON, Encoding.UTF8, "application/json");
 
@@ -135,7 +136,8 @@ namespace TrackingTest.Shared
             // Events are cleared only on a success status; otherwise they stay stored for the next
             // attempt.
             if (response.IsSuccessStatusCode) {
-                ClearEvents();
+                events.RemoveAll(e => sent.Contains(e));
+                SaveEvents();
             } 
         }
 
