@@ -64,8 +64,8 @@ namespace SmartApp.Tests
             {
                 Assert.DoesNotContain(app.State.Tokens.Values, id => id == app.State.User("alice").Id);
             }
-            // The removed circle is not kept for the next start.
-            app.WaitUntil(() => app.Preference("device_token") != "" && app.Preference("active_alarm_circle") == "");
+            // The removed circle and its people are not kept for the next start.
+            app.WaitUntil(() => app.Preference("device_token") != "" && app.Preference("active_alarm_circle") == "" && app.Preference("responder_users") == "[]");
         }
 
         [Fact]

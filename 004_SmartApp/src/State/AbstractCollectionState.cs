@@ -133,11 +133,12 @@ namespace SmartApp.State
         }
 
         /// <summary>
-        /// Does not call Save or OnItemRemoved.
+        /// Saves the emptied collection; does not call OnItemRemoved.
         /// </summary>
         public void RemoveAllItems()
         {
             Source.Clear();
+            Save();
         }
     }
 }
