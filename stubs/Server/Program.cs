@@ -1,4 +1,4 @@
-// Stand-in for the web API the app calls through Common/API.2.cs (shared/notes/jobs-and-backend.md §3) and for the
+// Stand-in for the web API the app calls through Common/API.cs and for the
 // tracking-events endpoint of TrackingLogger.SendEvents: an ASP.NET Core minimal API whose state lives in memory,
 // seeded at start from seed.json. Tests start it in-process with SmartAppServer.StartAsync.
 using System.Security.Cryptography;

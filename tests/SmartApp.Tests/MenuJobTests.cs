@@ -5,7 +5,7 @@ using Xunit;
 
 namespace SmartApp.Tests
 {
-    // The menu, permission, about and debug jobs (issue 11), each acted out on the console screen against the server.
+    // The menu, permission, about and debug jobs, each acted out on the console screen against the server.
     [Collection("App")]
     public class MenuJobTests
     {
