@@ -1137,19 +1137,19 @@ namespace SmartApp.Logic.SmartBadge
             }
 
 
-            var ki = Download.Ftp.DownloadFile("ftp://" + _settings.BadgeFtpHost + "/rightIcons");
-            var kf = Download.Ftp.DownloadFile("ftp://" + _settings.BadgeFtpHost + "/rightFont");
-            if ((kf!=null)&&(ki!=null))
+            var icons = Download.Ftp.DownloadFile("ftp://" + _settings.BadgeFtpHost + "/rightIcons");
+            var fonts = Download.Ftp.DownloadFile("ftp://" + _settings.BadgeFtpHost + "/rightFont");
+            if ((fonts!=null)&&(icons!=null))
             {
                 FontDownloadStart();
-                foreach (var font in kf)
+                foreach (var font in fonts)
                 {
                     FontDownloadData(font.Value);
                 }
                 ImageDownloadStart();
-                foreach (var font in ki)
+                foreach (var icon in icons)
                 {
-                    ImageDownloadData(font.Value);
+                    ImageDownloadData(icon.Value);
                 }
             }
         }
