@@ -416,8 +416,7 @@ namespace SmartApp.Logic
                 var loc = await _locationTracker.GetLastKnownLocation();
                 if (loc.HasValue)
                 {
-                    var posLoc = loc.GetValueOrDefault();
-                    location = posLoc;
+                    location = loc.Value;
                 }
 
                 Logger.D("UPDATESENDER", $"BackgroundAppRefresh");

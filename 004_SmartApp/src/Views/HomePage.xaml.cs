@@ -141,7 +141,7 @@ namespace SmartApp.Views
                 disposables.Add(Disposable.Create(() =>
                 {
                     foreach (ContentPage p in Children)
-                        if (p as IActivatableSource is IActivatableSource activatableSource)
+                        if (p is IActivatableSource activatableSource)
                             activatableSource.Activatable.Deactivate();
                 }));
 
