@@ -203,9 +203,6 @@ namespace SmartApp.Views
                         {
                             Device.BeginInvokeOnMainThread(() =>
                             {
-                                // Inserting friends while the start page is the not yet added
-                                // observer page makes Forms fall back to the first page.
-                                var startPage = CurrentPage;
                                 // add fr page
                                 if (!Children.Contains(FriendsPage))
                                 {
@@ -220,7 +217,6 @@ namespace SmartApp.Views
                                     // +2.
                                     Children.Insert(Children.IndexOf(RespondersPage) + 2, ObserverPage);
                                 }
-                                CurrentPage = startPage;
                             });
                         }
 
