@@ -141,13 +141,6 @@ namespace TrackingTest.Shared
             } 
         }
 
-        static void ClearEvents()
-        {
-            events.Clear();
-            // Writes the same "[]" that the loader uses as its default.
-            Preferences.Set("trackingevents", "[]");
-        }
-
     }
 
 }
