@@ -299,8 +299,8 @@ namespace SmartApp.Logic.SmartBadge
                         StoreDeviceName(_currentDevice.Name);
                         SendName(_userSession.Username);
                         SendConfig();
+                        return true;
                     }
-                    return true;
                 }
             }
             await Disconnect();
@@ -320,8 +320,8 @@ namespace SmartApp.Logic.SmartBadge
                     StoreDeviceName(_currentDevice.Name);
                     SendName(_userSession.Username);
                     SendConfig();
+                    return true;
                 }
-                return true;
             }
             await Disconnect();
             return false;
