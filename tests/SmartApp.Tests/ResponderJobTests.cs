@@ -160,6 +160,16 @@ namespace SmartApp.Tests
             app.Login("alice", "alice123");
             Open(app, id, "Bob");
             Accept(app);
+            // Offline the escalation fails, and its spinner goes away again.
+            app.Send("net off");
+            app.Send("tap button_arc");
+            app.WaitForScreen("Do you want to escalate this alarm?");
+            app.Send("answer Escalate");
+            app.WaitForOutput("loading: Escalating...");
+            var shown = app.Output.IndexOf("loading: Escalating...");
+            app.WaitUntil(() => app.Output.LastIndexOf("----------------") > shown && !app.Screen.Contains("loading \""));
+
+            app.Send("net on");
             app.Send("tap button_arc");
             app.WaitForScreen("Do you want to escalate this alarm?");
             app.Send("answer Escalate");
@@ -169,6 +179,27 @@ namespace SmartApp.Tests
             {
                 Assert.Equal("escalated", Alarm(app, id).State);
             }
+        }
+
+        [Fact]
+        public void LeavingTheAlarmPageRefreshesTheHomePageItWasOpenedFrom()
+        {
+            using var app = new AppSession();
+            var id = Raise(app, "bob");
+            app.Login("alice", "alice123");
+            app.Send("tap next_screen");
+            app.WaitForScreen("> HomePage > FriendsPage");
+            var opened = app.Output.Length;
+            Open(app, id, "Bob");
+            // The page fetches its alarm when it appears and then each second: two more fetches, and it has been open for over a second.
+            app.WaitUntil(() => app.Output.Substring(opened).Split('\n').Count(l => l.EndsWith($"GET {app.Url}/api/alarms/{id}")) > 2);
+
+            var left = app.Output.Length;
+            var watch = Stopwatch.StartNew();
+            app.Send("back");
+            app.WaitUntil(() => app.Output.Substring(left).Contains("Get and process Friends"));
+            // The poll refreshes the friends too, but only 20 s after the sign-in.
+            Assert.True(watch.Elapsed < TimeSpan.FromSeconds(5), watch.Elapsed.ToString());
         }
 
         [Fact]

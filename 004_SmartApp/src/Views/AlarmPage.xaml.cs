@@ -63,11 +63,11 @@ namespace SmartApp.Views
                 return API.SosEscalateAlarm(Alarm)
                     .Do(_ =>
                     {
-                        // The spinner is hidden only when the API emits a value; on an error it is
-                        // left showing.
                         Alerts.DisplayInfoAlert(string.Format(Strings.escalate_ok, Alarm.Actor.DisplayName), true);
-                        LoadingEx.HideLoadingSpinner(UserDialogs.Instance);
-                    }).ToTask();
+                    })
+                    // The spinner is hidden whether the escalation succeeds or fails.
+                    .Finally(() => LoadingEx.HideLoadingSpinner(UserDialogs.Instance))
+                    .ToTask();
             });
 
             InitializeComponent();
@@ -252,8 +252,8 @@ namespace SmartApp.Views
                     .Subscribe(actor => MapInit(actor))
                     .DisposeWith(d);
 
-                // Calls OnAppearing every second while active, so lastPage is overwritten with the
-                // current active page on each tick and the alarm gets an extra update each second.
+                // Calls OnAppearing every second while active, so the page is marked active again
+                // and the alarm gets an extra update each second; lastPage keeps the page before.
                 Observable.Interval(TimeSpan.FromSeconds(1))
                     .Subscribe(_ => OnAppearing())
                     .DisposeWith(d);
@@ -265,8 +265,9 @@ namespace SmartApp.Views
         protected override void OnAppearing()
         {
             // Remembered before this page marks itself active, so OnDisappearing can restore it
-            // and refresh the matching data.
-            lastPage = ActivePage.CurrentActivePage;
+            // and refresh the matching data; the ticks above find this page active and keep it.
+            if (ActivePage.CurrentActivePage != EContentPage.AlarmPage)
+                lastPage = ActivePage.CurrentActivePage;
             Device.BeginInvokeOnMainThread(async () => await Alarms.ExtraUpdateForAlarm(Alarm.Id));
             ActivePage.SetActivePage(EContentPage.AlarmPage);
         }
@@ -353,8 +354,14 @@ namespace SmartApp.Views
                         if (permissionStatus == PermissionStatus.Granted)
                         {
                             await LoadingEx.ShowLoadingSpinner(UserDialogs.Instance, Strings.voip_initiating);
-                            await Voip.StartVoipCall(Alarm);
-                            LoadingEx.HideLoadingSpinner(UserDialogs.Instance);
+                            try
+                            {
+                                await Voip.StartVoipCall(Alarm);
+                            }
+                            finally
+                            {
+                                LoadingEx.HideLoadingSpinner(UserDialogs.Instance);
+                            }
                         }
                     }
                     else
