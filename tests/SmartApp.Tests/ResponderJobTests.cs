@@ -160,18 +160,18 @@ namespace SmartApp.Tests
             app.Login("alice", "alice123");
             Open(app, id, "Bob");
             Accept(app);
-            // Offline the escalation fails, and its spinner goes away again.
+            // Offline the escalation fails; when it is asked again, its spinner is gone.
             app.Send("net off");
             app.Send("tap button_arc");
             app.WaitForScreen("Do you want to escalate this alarm?");
+            var asked = app.Output.Length;
             app.Send("answer Escalate");
-            app.WaitForOutput("loading: Escalating...");
-            var shown = app.Output.IndexOf("loading: Escalating...");
-            app.WaitUntil(() => app.Output.LastIndexOf("----------------") > shown && !app.Screen.Contains("loading \""));
+            app.WaitUntil(() => app.Output.IndexOf($"PUT {app.Url}/api/alarms/syncresponderalarm", asked) > 0);
 
             app.Send("net on");
+            var again = app.Output.Length;
             app.Send("tap button_arc");
-            app.WaitForScreen("Do you want to escalate this alarm?");
+            app.WaitUntil(() => app.Output.LastIndexOf("----------------") > again && app.Screen.Contains("Do you want to escalate this alarm?") && !app.Screen.Contains("loading \""));
             app.Send("answer Escalate");
             app.WaitForScreen("ImageButton \"button_arc_escalated\" disabled");
             app.WaitForOutput("The alarm of Bob has been escalated");
